@@ -307,6 +307,14 @@ namespace CrossApp
             body.Children.Add(new HLine(1,Color.FromHex(Config.ColorSub2)) { Margin = new Thickness(App.Width * 0.1, 0,0,0)});
 
             affLabel = new MediumLabel() { HorizontalOptions = LayoutOptions.StartAndExpand, HorizontalTextAlignment=TextAlignment.Start, VerticalOptions=LayoutOptions.Center, TextColor = Color.FromHex("f8b551"), Text = string.Format("獲取無限緩存 - 目前緩存量：{0}",App.config.cacheCnt.ToString()) };
+            affRow = new HStack() { Margin = new Thickness(0 , 15) , VerticalOptions = LayoutOptions.Start, Children = {
+                    new IconImage { Icon="fa-gift" , IconSize = Config.TabNavHeight * 0.5,IconColor = Color.FromHex(Config.ColorSub4), HorizontalOptions = LayoutOptions.Start , VerticalOptions = LayoutOptions.Center , Margin =new Thickness(10,0)},
+                    affLabel,
+                    new IconImage { Icon="fa-angle-right" , IconSize = Config.TabNavHeight * 0.4,IconColor = Color.FromHex(Config.ColorSub2), HorizontalOptions = LayoutOptions.End, VerticalOptions = LayoutOptions.Center , Margin =new Thickness(10,0) },
+                }};
+            affRow.GestureRecognizers.Add(new TapGestureRecognizer(async (v, o) => await PopupNavigation.PushAsync(new AffPopup(),false)));
+            body.Children.Add(affRow);
+            body.Children.Add(new HLine(1,Color.FromHex(Config.ColorSub2)) { Margin = new Thickness(App.Width * 0.1, 0,0,0)});
             row = new HStack() { Margin = new Thickness(0 , 15) , VerticalOptions = LayoutOptions.Start, Children = {
                     new IconImage { Icon="fa-envelope-o" , IconSize = Config.TabNavHeight * 0.5,IconColor = Color.FromHex(Config.ColorSub4), HorizontalOptions = LayoutOptions.Start , VerticalOptions = LayoutOptions.Center , Margin =new Thickness(10,0)},
                     new MediumLabel() { HorizontalOptions = LayoutOptions.StartAndExpand,HorizontalTextAlignment=TextAlignment.Start, VerticalOptions=LayoutOptions.Center, TextColor = Color.FromHex(Config.ColorSub5), Text = "聯絡我們" },

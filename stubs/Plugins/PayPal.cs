@@ -1,0 +1,56 @@
+// Stand-in for PayPal.Forms (not available here): no payment can be made, so Buy answers Cancelled
+// unless a test has set the next answer itself.
+using System.Threading.Tasks;
+using PayPal.Forms.Abstractions;
+
+namespace PayPal.Forms.Abstractions
+{
+    public enum PayPalStatus { Cancelled, Successful, Error }
+
+    public class PayPalItem
+    {
+        public PayPalItem(string name, decimal price, string currency) { Name = name; Price = price; Currency = currency; }
+
+        public string Name { get; }
+        public decimal Price { get; }
+        public string Currency { get; }
+    }
+
+    public class PaymentResult
+    {
+        public PayPalStatus Status { get; set; }
+        public string ErrorMessage { get; set; }
+        public ServerResponse ServerResponse { get; set; }
+    }
+
+    public class ServerResponse
+    {
+        public PaymentResponse Response { get; set; }
+    }
+
+    public class PaymentResponse
+    {
+        public string Id { get; set; }
+    }
+}
+
+namespace PayPal.Forms
+{
+    public static class CrossPayPalManager
+    {
+        public static PayPalManager Current { get; } = new PayPalManager();
+    }
+
+    public class PayPalManager
+    {
+        // Set only by a test: the answer of the next Buy.
+        public PaymentResult NextAnswer { get; set; }
+
+        public Task<PaymentResult> Buy(PayPalItem item, decimal tax)
+        {
+            var answer = NextAnswer ?? new PaymentResult { Status = PayPalStatus.Cancelled };
+            NextAnswer = null;
+            return Task.FromResult(answer);
+        }
+    }
+}
