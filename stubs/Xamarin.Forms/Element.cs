@@ -90,18 +90,16 @@ namespace Xamarin.Forms
         public double Y => Bounds.Y;
         public double Width => Bounds.Width;
         public double Height => Bounds.Height;
-        public bool IsFocused { get; private set; }
 
         public void Layout(Rectangle bounds) => Bounds = bounds;
 
         public bool Focus()
         {
-            IsFocused = true;
             OnFocused();
             return true;
         }
 
-        public void Unfocus() => IsFocused = false;
+        public void Unfocus() { }  // a prompt once shown waits for its answer
 
         protected internal virtual void OnFocused() { }
 

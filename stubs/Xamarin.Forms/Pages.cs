@@ -15,10 +15,7 @@ namespace Xamarin.Forms
         bool sized;
         internal bool HasNavigationBar = true;
 
-        public string Title { get; set; }
         public bool IsBusy { get; set; }
-        public Thickness Padding { get; set; }
-        public event EventHandler Appearing, Disappearing;
 
         protected virtual void OnAppearing() { }
         protected virtual void OnDisappearing() { }
@@ -30,17 +27,12 @@ namespace Xamarin.Forms
         internal virtual void SendAppearing()
         {
             OnAppearing();
-            Appearing?.Invoke(this, EventArgs.Empty);
             if (sized) return;
             sized = true;
             AllocateSize(Phone.ScreenWidth, Phone.ScreenHeight);
         }
 
-        internal virtual void SendDisappearing()
-        {
-            OnDisappearing();
-            Disappearing?.Invoke(this, EventArgs.Empty);
-        }
+        internal virtual void SendDisappearing() => OnDisappearing();
 
         public Task DisplayAlert(string title, string message, string cancel) => Phone.Ask(Prompt(title, message), new[] { cancel });
 

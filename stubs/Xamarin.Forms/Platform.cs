@@ -9,9 +9,7 @@ namespace Xamarin.Forms
 {
     public static class Forms
     {
-        public static bool IsInitialized { get; private set; }
-
-        public static void Init(Context activity, Bundle bundle) => IsInitialized = true;
+        public static void Init(Context activity, Bundle bundle) { }  // nothing native to set up
     }
 }
 

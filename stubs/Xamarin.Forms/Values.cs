@@ -52,10 +52,10 @@ namespace Xamarin.Forms
         public Thickness(double horizontalSize, double verticalSize) : this(horizontalSize, verticalSize, horizontalSize, verticalSize) { }
         public Thickness(double left, double top, double right, double bottom) { Left = left; Top = top; Right = right; Bottom = bottom; }
 
-        public double Left { get; set; }
-        public double Top { get; set; }
-        public double Right { get; set; }
-        public double Bottom { get; set; }
+        public double Left { get; }
+        public double Top { get; }
+        public double Right { get; }
+        public double Bottom { get; }
 
         public static implicit operator Thickness(double uniformSize) => new Thickness(uniformSize);
     }
@@ -63,8 +63,8 @@ namespace Xamarin.Forms
     public struct Point
     {
         public Point(double x, double y) { X = x; Y = y; }
-        public double X { get; set; }
-        public double Y { get; set; }
+        public double X { get; }
+        public double Y { get; }
     }
 
     public struct Rectangle
@@ -108,13 +108,7 @@ namespace Xamarin.Forms
 
     public class Keyboard
     {
-        readonly string name;
-        Keyboard(string name) { this.name = name; }
-        public override string ToString() => name;
-
-        public static Keyboard Default { get; } = new Keyboard("Default");
-        public static Keyboard Plain { get; } = new Keyboard("Plain");
-        public static Keyboard Chat { get; } = new Keyboard("Chat");
+        public static readonly Keyboard Default = new Keyboard(), Plain = new Keyboard(), Chat = new Keyboard();
     }
 
     // Animations complete at once, so an easing is only a name.

@@ -54,7 +54,6 @@ namespace Xamarin.Forms
         public int BorderRadius { get; set; }
         public double BorderWidth { get; set; }
         public ICommand Command { get; set; }
-        public object CommandParameter { get; set; }
         public event EventHandler Clicked;
 
         protected internal override string PhoneText => Text;
@@ -62,7 +61,7 @@ namespace Xamarin.Forms
         protected internal override bool PhoneTap()
         {
             if (!IsEnabled) return true;
-            if (Command != null && Command.CanExecute(CommandParameter)) Command.Execute(CommandParameter);
+            if (Command != null && Command.CanExecute(null)) Command.Execute(null);
             Clicked?.Invoke(this, EventArgs.Empty);
             return true;
         }
@@ -117,7 +116,6 @@ namespace Xamarin.Forms
         public Color TextColor { get; set; } = Color.Default;
         public Keyboard Keyboard { get; set; } = Keyboard.Default;
         public event EventHandler<TextChangedEventArgs> TextChanged;
-        public event EventHandler Completed;
 
         protected internal override string PhoneText
         {
@@ -131,7 +129,6 @@ namespace Xamarin.Forms
         protected internal override async void OnFocused()
         {
             var answer = await Phone.Ask(Placeholder ?? "", null);
-            Unfocus();
             if (answer != null) ((IEditable)this).Enter(answer);
         }
 
@@ -140,9 +137,7 @@ namespace Xamarin.Forms
 
         void IEditable.Enter(string value)
         {
-            if (!IsEnabled) return;
-            Text = value;
-            Completed?.Invoke(this, EventArgs.Empty);
+            if (IsEnabled) Text = value;
         }
     }
 
@@ -187,7 +182,6 @@ namespace Xamarin.Forms
         protected internal override async void OnFocused()
         {
             var answer = await Phone.Ask(Title ?? "", Items.ToList());
-            Unfocus();
             if (answer != null) SelectedIndex = Items.IndexOf(answer);
         }
     }
@@ -203,10 +197,7 @@ namespace Xamarin.Forms
         public bool IsRunning { get; set; }
     }
 
-    public class ProgressBar : View
-    {
-        public double Progress { get; set; }
-    }
+    public class ProgressBar : View { }
 
     public class WebView : View
     {
@@ -255,7 +246,6 @@ namespace Xamarin.Forms
 
         protected DataTemplate() { }
         public DataTemplate(Type type) { loadTemplate = () => Activator.CreateInstance(type); }
-        public DataTemplate(Func<object> loadTemplate) { this.loadTemplate = loadTemplate; }
 
         public object CreateContent() => loadTemplate?.Invoke();
     }
@@ -270,10 +260,8 @@ namespace Xamarin.Forms
     // A list row: its view is what the phone shows; tapping it raises the list's ItemTapped.
     public class Cell : Element, IListRow
     {
-        public event EventHandler Appearing, Disappearing;
-
-        protected virtual void OnAppearing() => Appearing?.Invoke(this, EventArgs.Empty);
-        protected virtual void OnDisappearing() => Disappearing?.Invoke(this, EventArgs.Empty);
+        protected virtual void OnAppearing() { }
+        protected virtual void OnDisappearing() { }
 
         internal void SendAppearing() => OnAppearing();
         internal void SendDisappearing() => OnDisappearing();
