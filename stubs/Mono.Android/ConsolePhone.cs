@@ -201,7 +201,7 @@ namespace ConsolePhone
             Print("[screen]");
             foreach (var (element, _, rows) in OnScreen())
                 if (!string.IsNullOrWhiteSpace(element.Text))
-                    Print((rows > 0 ? "  - " : "  ") + element.Text.Replace("\n", " / "));
+                    Print((rows > 0 ? "  - " : "  ") + element.Text.Replace("\r", "").Replace("\n", " / "));
         }
 
         static void Tap(string text)

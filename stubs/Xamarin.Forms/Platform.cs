@@ -32,9 +32,9 @@ namespace Xamarin.Forms.Platform.Android
 
         public override void OnBackPressed()
         {
-            if (Application.Popups.Count > 0) return;  // a popup stays until it closes itself
-            if (application?.MainPage?.SendBackButtonPressed() == true) return;
-            base.OnBackPressed();
+            // a popup stays until it closes itself; the app's own page closes the app itself (LocalIO.CloseApp)
+            if (Application.Popups.Count > 0) return;
+            application?.MainPage?.SendBackButtonPressed();
         }
     }
 }
