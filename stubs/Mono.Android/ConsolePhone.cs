@@ -107,9 +107,10 @@ namespace ConsolePhone
             try
             {
                 Post(start);
+                Settle(15);  // the start may take a while the first time
                 while (!exited)
                 {
-                    Settle();
+                    Settle(4);
                     if (exited) break;
                     string line;
                     if (!lines.TryTake(out line, 50)) { if (lines.IsCompleted) break; continue; }
@@ -126,13 +127,14 @@ namespace ConsolePhone
         }
 
         // Runs posted work until the phone is quiet: nothing queued and no async work pending (a prompt waits for input).
-        static void Settle()
+        static void Settle(double seconds)
         {
             var quietSince = DateTime.UtcNow;
-            var limit = DateTime.UtcNow.AddSeconds(4);
+            var limit = DateTime.UtcNow.AddSeconds(seconds);
             while (!exited && DateTime.UtcNow < limit)
             {
-                if (work.TryTake(out var action, 20)) { Do(action); quietSince = DateTime.UtcNow; continue; }
+                // the limit counts idle time only: a slow start (or a busy machine) does not cut the wait short
+                if (work.TryTake(out var action, 20)) { var began = DateTime.UtcNow; Do(action); quietSince = DateTime.UtcNow; limit += quietSince - began; continue; }
                 bool waiting; lock (prompts) waiting = prompts.Count > 0;
                 if ((running <= 0 || waiting) && DateTime.UtcNow - quietSince > TimeSpan.FromMilliseconds(100)) return;
             }

@@ -30,19 +30,27 @@ namespace Plugin.Permissions
 
         readonly HashSet<Permission> granted = new HashSet<Permission>(), refused = new HashSet<Permission>();
         TaskCompletionSource<Dictionary<Permission, PermissionStatus>> pending;
+        string phone;
+
+        // Android keeps the answers for the app on its phone (the storage folder tells which)
+        bool Kept(HashSet<Permission> answers, Permission permission)
+        {
+            if (phone != Phone.StorageFolder) { phone = Phone.StorageFolder; granted.Clear(); refused.Clear(); }
+            return answers.Contains(permission);
+        }
 
         public Task<PermissionStatus> CheckPermissionStatusAsync(Permission permission) =>
-            Task.FromResult(granted.Contains(permission) ? PermissionStatus.Granted : PermissionStatus.Denied);
+            Task.FromResult(Kept(granted, permission) ? PermissionStatus.Granted : PermissionStatus.Denied);
 
         public Task<bool> ShouldShowRequestPermissionRationaleAsync(Permission permission) =>
-            Task.FromResult(refused.Contains(permission) && !granted.Contains(permission));
+            Task.FromResult(Kept(refused, permission) && !granted.Contains(permission));
 
         public async Task<Dictionary<Permission, PermissionStatus>> RequestPermissionsAsync(params Permission[] permissions)
         {
             var results = new List<AndroidPermission>();
             foreach (var permission in permissions)
             {
-                var allow = granted.Contains(permission)
+                var allow = Kept(granted, permission)
                     || await Phone.Ask("Allow D5影視台 to access " + permission.ToString().ToLowerInvariant() + "?", new[] { "Allow", "Deny" }) == "Allow";
                 results.Add(allow ? AndroidPermission.Granted : AndroidPermission.Denied);
             }

@@ -32,7 +32,11 @@ namespace D5Server
         // as "sdk:id,sdk:id" ("none" for no ads), the newest app version, the user names that register as VIP
         public string Location = Setting("D5_LOCATION", "TW*"), AdInterstitials = Setting("D5_AD_INTERSTITIALS", "dorlator:d5-interstitial,admob:d5-admob-interstitial"),
             AdBanners = Setting("D5_AD_BANNERS", "dorlator:d5-banner"), VerNow = Setting("D5_VER_NOW", "1.0"), VipUsers = Setting("D5_VIP", "");
+        // the pace the video files are sent at, in KB/s (0: at once)
+        public int FileRate = int.Parse(Setting("D5_FILE_RATE", "0"));
         public readonly List<string> Reports = new List<string>(), Errors = new List<string>();
+        // the home list's own rows from the data file (code "nav=COMMAND", titleEx, memo, banner, updateTime): a test may add some
+        public JArray News;
         public string Url { get; private set; }
 
         readonly object gate = new object();
@@ -41,7 +45,6 @@ namespace D5Server
         readonly Dictionary<string, Device> devices = new Dictionary<string, Device>();
         readonly Dictionary<string, byte[]> files = new Dictionary<string, byte[]>();
         JObject texts;
-        JArray news;
         string folder;
         int seq;
         WebApplication app;
@@ -97,7 +100,7 @@ namespace D5Server
         {
             var data = JObject.Parse(json);
             texts = (JObject)data["config"];
-            news = (JArray)data["news"];
+            News = (JArray)data["news"];
             foreach (JObject d in data["dramas"])
             {
                 string code = (string)d["code"];
@@ -137,7 +140,7 @@ namespace D5Server
             Route("GET", "/v1/album", (c, _) => Album(c.Request.Query["code"]) is JObject d ? Json(Out(d, Base(c), true)) : Json(null, 404));
             Route("GET", "/v1/script", (c, _) => Play(c, true));
             Route("GET", "/v1/video", (c, _) => Play(c, false));
-            Route("GET", "/v1/file/{name}", (c, _) => files.TryGetValue((string)c.Request.RouteValues["name"], out var bytes) ? Results.Bytes(bytes, "video/mp4", enableRangeProcessing: true) : Results.NotFound());
+            Route("GET", "/v1/file/{name}", (c, _) => files.TryGetValue((string)c.Request.RouteValues["name"], out var bytes) ? (FileRate > 0 ? Slowly(c, bytes) : Results.Bytes(bytes, "video/mp4", enableRangeProcessing: true)) : Results.NotFound());
             Route("GET", "/v1/avatar/{name}", AvatarFile);
             Route("POST", "/v1/report", Report);
             Route("POST", "/v1/error", (c, body) => { Errors.Add(c.Request.Query["account"] + " " + body); return Text("OK"); });
@@ -215,7 +218,7 @@ namespace D5Server
         {
             string sort = c.Request.Query["sort"], key = c.Request.Query["arg"].ToString().Trim();
             IEnumerable<JObject> found;
-            if (sort == "new") found = news.Cast<JObject>().Concat(dramas.Where(d => d["banner"] != null)).OrderByDescending(d => (double)d["updateTime"]);
+            if (sort == "new") found = News.Cast<JObject>().Concat(dramas.Where(d => d["banner"] != null)).OrderByDescending(d => (double)d["updateTime"]);
             else if (sort == "name") found = dramas.Where(d => key != "" && ((string)d["titleEx"]).IndexOf(key, StringComparison.OrdinalIgnoreCase) >= 0);
             else if (sort == "updateTime") found = dramas.OrderByDescending(d => (double)d["updateTime"]);
             else found = dramas.OrderByDescending(d => (int)d["clickTotalCnt"]);
@@ -234,9 +237,25 @@ namespace D5Server
             if (source["refuse"] != null) return Result("ERROR", (string)source["refuse"], 403);
             int parts = (int)d["parts"], part = Math.Clamp(Int(q["part"]), 0, parts - 1);
             d["clickTotalCnt"] = (int)d["clickTotalCnt"] + 1;
-            var urls = Enumerable.Range(part, parts - part).Select(p => Base(c) + "v1/file/" + d["code"] + "_" + ep + "_" + p + ".mp4").ToList();
+            var urls = Enumerable.Range(part, parts - part).Select(p => Base(c) + "v1/file/" + (source["gone"] != null ? "gone_" : "") + d["code"] + "_" + ep + "_" + p + ".mp4").ToList();
             if (script) return Text(string.Join("\n", urls));
             return Json(new { files = urls.Select((u, i) => new { seq = part + i, furl = u }), quality = q["hd"] == "2" ? "HD" : "SD" });
+        }
+
+        // a file sent at FileRate KB/s, a tenth of a second's worth at a time
+        IResult Slowly(HttpContext c, byte[] bytes)
+        {
+            int step = Math.Max(1, FileRate * 1024 / 10);
+            c.Response.ContentLength = bytes.Length;
+            return Results.Stream(async s =>
+            {
+                for (int i = 0; i < bytes.Length; i += step)
+                {
+                    await s.WriteAsync(bytes.AsMemory(i, Math.Min(step, bytes.Length - i)), c.RequestAborted);
+                    await s.FlushAsync(c.RequestAborted);
+                    await Task.Delay(100, c.RequestAborted);
+                }
+            }, "video/mp4");
         }
 
         IResult Report(HttpContext c, string body)

@@ -2,6 +2,7 @@
 // of phone commands, and gives back what the phone printed.
 using System;
 using System.IO;
+using System.Reflection;
 using ConsolePhone;
 using D5Server;
 using Xunit;
@@ -26,6 +27,10 @@ namespace CrossApp.Tests
 
         public static string Run(string script, Backend server, string storage = null)
         {
+            // a new process: none of the app's static state of an earlier run
+            foreach (var f in typeof(App).GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+                if (!f.IsLiteral && !f.IsInitOnly) f.SetValue(null, null);
+            typeof(App).TypeInitializer?.Invoke(null, null);
             Environment.SetEnvironmentVariable("PHONE_STORAGE", storage ?? NewStorage());
             Config.domain = server.Url.TrimEnd('/');
             var output = new StringWriter();

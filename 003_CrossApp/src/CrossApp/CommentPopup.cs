@@ -130,7 +130,7 @@ namespace CrossApp
 						App.detailAlbum = await WebIO.shared.getAlbum(App.DetailCodeNow);
 						if( App.detailAlbum != null && App.detailAlbum.comments != null)
                         {
-							App.root.detailPage.UpdateComments();
+							App.root.detailPage.UpdateComments(true);
 						}
 
 						App.account.name = nickName.Text;

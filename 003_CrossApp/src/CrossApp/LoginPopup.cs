@@ -199,7 +199,7 @@ namespace CrossApp
 							App.account.avatar = res.avatar;
 							if (App.account.favourite.Count == 0)
 							{
-								App.account.favourite = res.favourite;
+								foreach (var d in res.favourite) App.account.favourite.Add(d);
 							}
 
 							Device.BeginInvokeOnMainThread(async () =>

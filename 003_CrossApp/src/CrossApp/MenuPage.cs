@@ -72,6 +72,7 @@ namespace CrossApp
 
                 vipLabel.Text = "享受無廣告無限緩存 - 升級VIP";
                 vipRow.BackgroundColor = Color.Red;
+                affRow.IsVisible = true;
                 
                 if(App.config.accountLite != null && App.config.accountLite.vipExpireTime > Tool.GetTimeNow())
                 {

@@ -339,7 +339,7 @@ namespace PelnoVo
                             }
                             else
                             {
-                                App.root.NavTo("message@沒有找到任何作品。");
+                                App.root.NavTo("message@沒有找到任何作品。", true);
                             }
 
                             App.root.SetBusy(false);

@@ -181,7 +181,7 @@ namespace TorleLin.Droid
       this.Window.AddFlags(WindowManagerFlags.KeepScreenOn);
       if (CrossApp.App.root == null)
       return;
-      CrossApp.App.root.detailPage.Reset();
+      CrossApp.App.root.detailPage?.Reset();
     }
 
     private bool UpdateCallBack()
