@@ -1,5 +1,4 @@
-// Stand-in for PayPal.Forms (not available here): no payment can be made, so Buy answers Cancelled
-// unless a test has set the next answer itself.
+// Stand-in for PayPal.Forms (not available here): no payment can be made, so Buy always answers Cancelled (unpaid).
 using System.Threading.Tasks;
 using PayPal.Forms.Abstractions;
 
@@ -43,14 +42,6 @@ namespace PayPal.Forms
 
     public class PayPalManager
     {
-        // Set only by a test: the answer of the next Buy.
-        public PaymentResult NextAnswer { get; set; }
-
-        public Task<PaymentResult> Buy(PayPalItem item, decimal tax)
-        {
-            var answer = NextAnswer ?? new PaymentResult { Status = PayPalStatus.Cancelled };
-            NextAnswer = null;
-            return Task.FromResult(answer);
-        }
+        public Task<PaymentResult> Buy(PayPalItem item, decimal tax) => Task.FromResult(new PaymentResult { Status = PayPalStatus.Cancelled });
     }
 }
