@@ -37,7 +37,7 @@ namespace ConsolePhone
         static readonly object printLock = new object();
         static BlockingCollection<Action> work = new BlockingCollection<Action>();
         static Thread mainThread;
-        static int running;  // async void operations still going on the main thread
+        static MainContext context;
         static bool exited;
         static readonly Queue<(TaskCompletionSource<string> answer, IList<string> choices)> prompts = new Queue<(TaskCompletionSource<string>, IList<string>)>();
 
@@ -65,9 +65,10 @@ namespace ConsolePhone
             lock (printLock) { Out.WriteLine(line); Out.Flush(); }
         }
 
-        public static void Post(Action action)
+        public static void Post(Action action) => Add(work, action);
+
+        static void Add(BlockingCollection<Action> queue, Action action)
         {
-            var queue = work;
             if (!queue.IsAddingCompleted) try { queue.Add(action); } catch (InvalidOperationException) { }
         }
 
@@ -96,11 +97,10 @@ namespace ConsolePhone
         {
             work = new BlockingCollection<Action>();
             exited = false;
-            running = 0;
             lock (prompts) prompts.Clear();
             mainThread = Thread.CurrentThread;
             var previous = SynchronizationContext.Current;
-            SynchronizationContext.SetSynchronizationContext(new MainContext());
+            SynchronizationContext.SetSynchronizationContext(context = new MainContext(work));
             var lines = new BlockingCollection<string>();
             var reader = new Thread(() => { string l; while ((l = input.ReadLine()) != null) lines.Add(l); lines.CompleteAdding(); }) { IsBackground = true };
             reader.Start();
@@ -136,7 +136,7 @@ namespace ConsolePhone
                 // the limit counts idle time only: a slow start (or a busy machine) does not cut the wait short
                 if (work.TryTake(out var action, 20)) { var began = DateTime.UtcNow; Do(action); quietSince = DateTime.UtcNow; limit += quietSince - began; continue; }
                 bool waiting; lock (prompts) waiting = prompts.Count > 0;
-                if ((running <= 0 || waiting) && DateTime.UtcNow - quietSince > TimeSpan.FromMilliseconds(100)) return;
+                if ((context.running <= 0 || waiting) && DateTime.UtcNow - quietSince > TimeSpan.FromMilliseconds(100)) return;
             }
         }
 
@@ -228,13 +228,17 @@ namespace ConsolePhone
             else entry.Enter(value);
         }
 
+        // A run's own context: what an earlier run left going neither reaches this run nor counts in it.
         class MainContext : SynchronizationContext
         {
-            public override void Post(SendOrPostCallback d, object state) => Phone.Post(() => d(state));
+            readonly BlockingCollection<Action> queue;
+            public int running;  // async void operations still going on the main thread
+            public MainContext(BlockingCollection<Action> queue) { this.queue = queue; }
+            public override void Post(SendOrPostCallback d, object state) => Add(queue, () => d(state));
             public override void Send(SendOrPostCallback d, object state)
             {
                 if (OnMainThread) { d(state); return; }
-                using (var done = new ManualResetEventSlim()) { Phone.Post(() => { try { d(state); } finally { done.Set(); } }); done.Wait(); }
+                using (var done = new ManualResetEventSlim()) { Add(queue, () => { try { d(state); } finally { done.Set(); } }); done.Wait(); }
             }
             public override void OperationStarted() => Interlocked.Increment(ref running);
             public override void OperationCompleted() => Interlocked.Decrement(ref running);

@@ -12,7 +12,7 @@ namespace CrossApp.Tests
         [Fact]
         public void Episode_PlaysItsPartsInTurnAndResumesTheSavedPosition()
         {
-            var output = PhoneRun.Run(Start + "tap 韓劇 月光下的約定\ntap 第1集\nD5線路\n〉現在播放\nwait 1\nscreen\nwait 5\nscreen\n" +
+            var output = PhoneRun.Run(Start + "tap 韓劇 月光下的約定\ntap 第1集\nD5線路\n〉現在播放\nwait 1.5\nscreen\nwait 5\nscreen\n" +
                 "tap 第2集\nD5線路\n〉現在播放\nwait 1.5\nback\ntap 第2集\nD5線路\n〉現在播放\nscreen\n" +
                 "tap play\ntap lock\nscreen\ntap unlock\ntap size\nscreen\ntap next\nscreen\ntap prev\nscreen\n");
             var screens = output.Split("> screen");
