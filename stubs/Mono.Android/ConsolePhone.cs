@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -38,11 +39,13 @@ namespace ConsolePhone
         static BlockingCollection<Action> work = new BlockingCollection<Action>();
         static Thread mainThread;
         static MainContext context;
+        static readonly HashSet<object> requests = new HashSet<object>();  // network requests the main thread waits on
         static bool exited;
         static readonly Queue<(TaskCompletionSource<string> answer, IList<string> choices)> prompts = new Queue<(TaskCompletionSource<string>, IList<string>)>();
 
         static Phone()
         {
+            DiagnosticListener.AllListeners.Subscribe(new NetworkWatch());
             var size = Setting("PHONE_SCREEN", "360x640").Split('x');
             ScreenWidth = int.Parse(size[0]);
             ScreenHeight = int.Parse(size[1]);
@@ -98,6 +101,7 @@ namespace ConsolePhone
             work = new BlockingCollection<Action>();
             exited = false;
             lock (prompts) prompts.Clear();
+            lock (requests) requests.Clear();
             mainThread = Thread.CurrentThread;
             var previous = SynchronizationContext.Current;
             SynchronizationContext.SetSynchronizationContext(context = new MainContext(work));
@@ -136,7 +140,8 @@ namespace ConsolePhone
                 // the limit counts idle time only: a slow start (or a busy machine) does not cut the wait short
                 if (work.TryTake(out var action, 20)) { var began = DateTime.UtcNow; Do(action); quietSince = DateTime.UtcNow; limit += quietSince - began; continue; }
                 bool waiting; lock (prompts) waiting = prompts.Count > 0;
-                if ((context.running <= 0 || waiting) && DateTime.UtcNow - quietSince > TimeSpan.FromMilliseconds(100)) return;
+                bool busy; lock (requests) busy = requests.Count > 0;
+                if ((context.running <= 0 && !busy || waiting) && DateTime.UtcNow - quietSince > TimeSpan.FromMilliseconds(100)) return;
             }
         }
 
@@ -226,6 +231,22 @@ namespace ConsolePhone
             var entry = entries.FirstOrDefault(e => e.Placeholder == placeholder) ?? entries.FirstOrDefault(e => e.Placeholder != null && e.Placeholder.Contains(placeholder));
             if (entry == null) Print("(no entry " + placeholder + ")");
             else entry.Enter(value);
+        }
+
+        // Counts the HTTP requests made on the main thread until their answer comes (from the runtime's own diagnostics).
+        class NetworkWatch : IObserver<DiagnosticListener>, IObserver<KeyValuePair<string, object>>
+        {
+            public void OnNext(DiagnosticListener listener) { if (listener.Name == "HttpHandlerDiagnosticListener") listener.Subscribe(this); }
+            public void OnNext(KeyValuePair<string, object> e)
+            {
+                if (e.Key != "System.Net.Http.Request" && e.Key != "System.Net.Http.Response") return;
+                var id = e.Value.GetType().GetProperty("LoggingRequestId")?.GetValue(e.Value);
+                lock (requests)
+                    if (e.Key == "System.Net.Http.Response") requests.Remove(id);
+                    else if (OnMainThread) requests.Add(id);
+            }
+            public void OnCompleted() { }
+            public void OnError(Exception error) { }
         }
 
         // A run's own context: what an earlier run left going neither reaches this run nor counts in it.
