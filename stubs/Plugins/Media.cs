@@ -6,11 +6,13 @@ using Plugin.Media.Abstractions;
 
 namespace Plugin.Media.Abstractions
 {
-    public class MediaFile
+    public class MediaFile : System.IDisposable
     {
         public MediaFile(string path) { Path = path; }
 
         public string Path { get; }
+
+        public void Dispose() { }   // the picked file is only named here: no stream is held open
     }
 }
 

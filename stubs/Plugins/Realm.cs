@@ -12,7 +12,7 @@ namespace Realms
 
     public class RealmObject { }
 
-    public class Realm
+    public class Realm : IDisposable
     {
         static readonly object gate = new object();
         static readonly BsonMapper mapper = new BsonMapper
@@ -45,6 +45,9 @@ namespace Realms
                 return new Realm(db);
             }
         }
+
+        // every instance shares the one open database file, which stays open for the app's life
+        public void Dispose() { }
 
         public T Find<T>(string primaryKey) where T : RealmObject
         {

@@ -31,15 +31,16 @@ namespace CrossApp.Tests
             Assert.Equal(new[] { "account.json", "k01_0_0.mp4" }, Array.ConvertAll(Directory.GetFiles(d5), Path.GetFileName).OrderBy(f => f));
         }
 
-        // a VIP account: its row shows the date and opens the member page, the 獲取無限緩存 row is hidden (and back after
-        // logging out); 訂單 is not open yet; the update row says the version is the newest. Signed out, VIP and 訂單 ask to log in.
+        // a VIP account (with a Facebook picture): its row shows the date and opens the member page, the 獲取無限緩存 row is
+        // hidden (and back after logging out, with the login picture); 訂單 is not open yet; the update row says the version
+        // is the newest. Signed out, VIP and 訂單 ask to log in.
         [Fact]
         public void SignedInOrOut_VipAndOrderRows()
         {
             var storage = PhoneRun.NewStorage();
             var output = PhoneRun.Run(Start + "screen\ntap VIP權限至\ntap fa-times\ntap 訂單\ntap 已經是最新版本\nOK\n" +
                 "tap 其他\n登出帳號\nOK\nscreen\ntap 升級VIP\n\nscreen\ntap fa-times\ntap 訂單\n\nscreen\n",
-                server => { server.VipUsers = "amy01"; AccountTests.Storage(new Account { username = "amy01", md5secret = AccountTests.Register(server, "amy01") }, storage); },
+                server => { server.VipUsers = "amy01"; AccountTests.Storage(new Account { username = "amy01", md5secret = AccountTests.Register(server, "amy01"), facebookId = "42", facebookToken = "fb" }, storage); },
                 storage);
             var screens = output.Split("> screen");
             Assert.Contains("VIP權限至 " + DateTime.Now.AddDays(30).ToShortDateString(), screens[1]);
@@ -47,18 +48,21 @@ namespace CrossApp.Tests
             Assert.Matches(@"web: http://\S+/v1/member\.php\?username=amy01", output);
             Assert.Contains("toast: 功能未開放", output);
             Assert.Contains("目前版本已經是最新版本。", output);
+            Assert.Contains("graph.facebook.com/42/picture", screens[1]);
             Assert.Contains("獲取無限緩存", screens[2]);
+            Assert.Contains("(image: ui_login.png)", screens[2]);
             Assert.Contains("[輸入用戶名]", screens[3]);
             Assert.Contains("[輸入用戶名]", screens[4]);
         }
 
-        // 獲取無限緩存 → AffPopup: this device's ID; an unknown ID, then a friend's ID promoted; once promoted the entry is gone.
+        // 獲取無限緩存 → AffPopup: this device's ID; nothing sent for an empty ID, an unknown ID, then a friend's ID promoted
+        // in the same popup; once promoted the entry is gone.
         // A device promoted three times shows unlimited caching until a date.
         [Fact]
         public void AffPopup_PromotesAFriend_AndCacheRowShowsItsDate()
         {
-            var output = PhoneRun.Run(Start + "screen\ntap fa-gift\nscreen\ntype 輸入好友ID=9999\ntap fa-send\nscreen\ntap fa-times\n" +
-                "tap fa-gift\ntype 輸入好友ID=1002\ntap fa-send\nscreen\ntap fa-times\ntap fa-gift\nscreen\n", server =>
+            var output = PhoneRun.Run(Start + "screen\ntap fa-gift\nscreen\ntap fa-send\ntype 輸入好友ID=9999\ntap fa-send\nscreen\n" +
+                "type 輸入好友ID=1002\ntap fa-send\nscreen\ntap fa-times\ntap fa-gift\nscreen\n", server =>
                 {
                     using var http = new HttpClient();
                     foreach (var device in new[] { "phone", "f1", "f2", "f3" })

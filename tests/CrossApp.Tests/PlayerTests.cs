@@ -41,7 +41,7 @@ namespace CrossApp.Tests
             Assert.Contains("片源無法使用，可能已被下架或者暫時無法使用。", output);
             Assert.Contains("toast: 片源無法播放(1)，你可嘗試選擇其他分流", output);
             Assert.Contains("你上次看到第1集", output.Split("> screen")[1]);
-            Assert.Contains(server.Errors, e => e.Contains("videoerror=InvalidVideo(1)_台劇 海風與少年 - 第1集&sourcename=舊線路"));
+            Assert.Contains(server.Errors, e => e.Contains("videoerror=InvalidVideo(1)_" + System.Uri.EscapeDataString("台劇 海風與少年 - 第1集") + "&sourcename=" + System.Uri.EscapeDataString("舊線路")));
         }
     }
 }

@@ -24,14 +24,16 @@ namespace CrossApp.Tests
             Assert.DoesNotContain("! ", output);
         }
 
-        // nothing to play (the permission refused: the notice, then the search anyway)
+        // the permission refused: the notice and no search; allowed at the next try: nothing to play
         [Fact]
-        public void Visitor_NoMediaFiles()
+        public void Visitor_PermissionRefused_NoMediaFiles()
         {
             var storage = PhoneRun.NewStorage();
-            var output = PhoneRun.Run(Search + "Deny\nOK\nscreen\n", s => s.Location = "NA", storage);
-            Assert.Contains("本程式將無法正常使用，因無法獲得讀寫文件權限", output);
-            Assert.Contains("Folder：" + storage + " No Media Files.", output.Split("> screen")[1]);
+            var output = PhoneRun.Run(Search + "Deny\nOK\nscreen\ntap 搜索影音文件\nOK\nAllow\nscreen\n", s => s.Location = "NA", storage);
+            var screens = output.Split("> screen");
+            Assert.Contains("本程式將無法正常使用，因無法獲得讀寫文件權限", screens[0]);
+            Assert.DoesNotContain("No Media Files.", screens[1]);
+            Assert.Contains("Folder：" + storage + " No Media Files.", screens[2]);
         }
     }
 }

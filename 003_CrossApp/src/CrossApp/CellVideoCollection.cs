@@ -291,7 +291,7 @@ namespace CrossApp
             this.BindingContextChanged += (object sender, EventArgs e) =>
             {
                 var o = (Drama)this.BindingContext;
-                if (_code != o.code) {
+                if (o != null && _code != o.code) {
                     _code = o.code;
                     poster.Source = o.poster_s.img;
                     l.Text = o.titleEx + "\r\n" + "看到" + o.memo;
@@ -383,7 +383,7 @@ namespace CrossApp
             this.BindingContextChanged += (object sender, EventArgs e) =>
             {
                 var o = (Drama)this.BindingContext;
-                if (_code != o.code)
+                if (o != null && _code != o.code)
                 {
                     _code = o.code;
                     poster.Source = o.poster_s.img;

@@ -667,7 +667,7 @@ namespace CrossApp
                         if (String.Compare(action, App.detailAlbum.eps[chapter].epSources[i].siteName) == 0)
                         {
                             if (isClicked)
-                                return;
+                                break;
 
                             isClicked = true;
 
@@ -824,6 +824,7 @@ namespace CrossApp
                                     catch (Exception e)
                                     {
                                         Console.WriteLine(e.Message);
+                                        App.root.NavTo("message@緩存" + App.detailAlbum.titleEx + "失敗", true);
                                     }
                                 }
                                 break;
@@ -836,6 +837,8 @@ namespace CrossApp
             {
                 Console.WriteLine("[ERROR]" + e.Message);
                 WebIO.shared.sendError("error=SourcePick_" + e.Message);
+                isClicked = false;
+                App.root.SetBusy(false);
             }
 
             App.root.isTapped = false;

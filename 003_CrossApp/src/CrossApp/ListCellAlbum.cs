@@ -167,6 +167,7 @@ namespace CrossApp
 
                             if (ed.poster_s.w <= 0 || ed.poster_s.h <= 0)
                             {
+                                IsVisible = false;
                                 return;
                             }
 
@@ -209,8 +210,12 @@ namespace CrossApp
                                 title.Text = ed.titleEx;
                                 _title = ed.titleEx;
                                 title.Text = _title;                                
-                                image.Source = poster;
                             }
+                            else
+                            {
+                                title.Text = _title = "";
+                            }
+                            image.Source = poster;
                             AbsoluteLayout.SetLayoutBounds(infoStack, new Rectangle(0, HeightRequest * 0.8, AbsoluteLayout.AutoSize, AbsoluteLayout.AutoSize));
                             IsVisible = true;
 

@@ -159,6 +159,8 @@ namespace CrossApp
 						catch (Exception ex)
 						{
 							Console.WriteLine(ex.Message);
+							App.account.password = App.account.username = "";
+							ShowError(ex.Message);
 						}
 
 					}
@@ -212,6 +214,7 @@ namespace CrossApp
 						catch (Exception  ex)
                         {
 							Console.WriteLine(ex.Message);
+							ShowError(ex.Message);
 						}
 					}
 					else

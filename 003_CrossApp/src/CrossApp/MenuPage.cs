@@ -59,7 +59,7 @@ namespace CrossApp
                     img.Source = "ui_login.png";
                 }
 
-                if(String.Compare(Config.Ver,App.config.verNow) != 0)
+                if(App.config.verNow != "" && String.Compare(Config.Ver,App.config.verNow) != 0)
                 {
                     updateLabel.TextColor = Color.Red;
                     updateLabel.Text = string.Format("本版本{0}　發現新更新{1}", Config.Ver,App.config.verNow);
@@ -73,6 +73,7 @@ namespace CrossApp
                 vipLabel.Text = "享受無廣告無限緩存 - 升級VIP";
                 vipRow.BackgroundColor = Color.Red;
                 affRow.IsVisible = true;
+                affLabel.Text = string.Format("獲取無限緩存 - 目前緩存量：{0}",App.config.cacheCnt.ToString());
                 
                 if(App.config.accountLite != null && App.config.accountLite.vipExpireTime > Tool.GetTimeNow())
                 {
@@ -162,7 +163,7 @@ namespace CrossApp
                 }
 
                 await CrossMedia.Current.Initialize();
-                MediaFile file = await CrossMedia.Current.PickPhotoAsync();
+                using MediaFile file = await CrossMedia.Current.PickPhotoAsync();
                 if(file != null && file.Path.Length > 0)
                 {
                     RESULT result = await WebIO.shared.UploadAvatar(App.account.username,file.Path);
@@ -250,7 +251,7 @@ namespace CrossApp
                                             }
                                             App.root.IsBusy = true;
                                             await CrossMedia.Current.Initialize();
-                                            MediaFile file = await CrossMedia.Current.PickPhotoAsync();
+                                            using MediaFile file = await CrossMedia.Current.PickPhotoAsync();
                                             if(file != null && file.Path.Length > 0)
                                             {
                                                 RESULT o = await WebIO.shared.UploadAvatar(App.account.username,file.Path);
@@ -279,7 +280,7 @@ namespace CrossApp
                                             bool res = await App.root.DisplayAlert("通知", "要登出目前帳號？", "OK", "取消");
                                             if(res)
                                             {
-                                                App.account.md5secret = App.account.password = App.account.username = App.account.avatar = "";
+                                                App.account.md5secret = App.account.password = App.account.username = App.account.avatar = App.account.facebookToken = "";
                                                 App.config = WebIO.shared.getConfig();
                                                 Update();
                                                 App.SaveAccount(true);

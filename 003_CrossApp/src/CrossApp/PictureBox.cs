@@ -37,6 +37,7 @@ namespace CrossApp
             });
             var bind = new IconButton(){
                 Text = "fa-times",
+                WidthRequest = Config.TopNavHeight,
                 Margin = new Thickness(10,0),
                 BackgroundColor = Color.FromHex("ffd53e"),
                 VerticalOptions = LayoutOptions.CenterAndExpand,HorizontalOptions = LayoutOptions.Start,

@@ -58,6 +58,7 @@ namespace PelnoVo
                             App.config = WebIO.shared.getConfig(true);
                         }
                     }                    
+                    submitBtn.IsEnabled = true;
                 })
             };
           

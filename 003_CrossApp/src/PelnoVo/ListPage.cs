@@ -256,7 +256,7 @@ namespace PelnoVo
 
 					if (App.albums == null)
                     {
-                        App.albums = await WebIO.shared.getList(index,args);
+                        App.albums = await WebIO.shared.getList(index == "name" ? "default" : index, args);
                         if (App.albums == null)
                         {
                             App.root.DisplayAlert("通知", "影片來源不穩定或者可能已經下架，無法使用緩存。", "OK");

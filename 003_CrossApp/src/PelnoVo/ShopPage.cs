@@ -141,6 +141,7 @@ namespace PelnoVo
                 }
                 else
                 {
+                    isInit = false;
                     App.root.DisplayAlert("通知", "無法連接至伺服器\n可能伺服器正在維護\n或者連線中斷。", "OK");
                 }
                 App.root.SetBusy(false);

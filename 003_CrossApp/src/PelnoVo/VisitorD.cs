@@ -81,7 +81,7 @@ namespace PelnoVo
                         if (status != PermissionStatus.Granted)
                         {
                             await App.root.DisplayAlert("通知", "本程式將無法正常使用，因無法獲得讀寫文件權限\n請至系統設定開啟本程式權限", "OK");
-
+                            return;
                         }
 
                         bool isFound = false;
@@ -89,12 +89,13 @@ namespace PelnoVo
                         string s = Android.OS.Environment.ExternalStorageDirectory.AbsolutePath;
                         if (Directory.Exists(s))
                         {
+                            while (Children.Count > Children.IndexOf(banner) + 1) Children.RemoveAt(Children.Count - 1);
                             string[] filePaths = Directory.GetFiles(s);
                             if (filePaths != null && filePaths.Length > 0)
                             {
                                 foreach (string file in filePaths)
                                 {
-                                    if (file.IndexOf(".mp4") >= 0 || file.IndexOf(".avi") >= 0 || file.IndexOf(".wmv") >= 0)
+                                    if (file.EndsWith(".mp4", StringComparison.OrdinalIgnoreCase) || file.EndsWith(".avi", StringComparison.OrdinalIgnoreCase) || file.EndsWith(".wmv", StringComparison.OrdinalIgnoreCase))
                                     {
                                         var btn = new Button
                                         {

@@ -61,7 +61,7 @@ namespace TorleLin.Droid
 		{
 			byte[] data = md5Hash.ComputeHash(Encoding.UTF8.GetBytes(input));
 
-			StringBuilder sb = new StringBuilder();
+			System.Text.StringBuilder sb = new System.Text.StringBuilder();
 
 			for (int i = 0; i < data.Length; i++)
 			{
@@ -76,10 +76,10 @@ namespace TorleLin.Droid
 			string result = null;
 			try
 			{
-				MD5 md5Hash = MD5.Create();
+				using MD5 md5Hash = MD5.Create();
 				var _hash = GetMd5Hash(md5Hash, sign);
 
-				var r = Realm.GetInstance();
+				using var r = Realm.GetInstance();
 
 				if (r != null)
 				{
@@ -123,7 +123,7 @@ namespace TorleLin.Droid
 			{
 
 				if (Tool.isNull(_content)) return;
-				MD5 md5Hash = MD5.Create();
+				using MD5 md5Hash = MD5.Create();
 				var _hash = GetMd5Hash(md5Hash, sign);
 
 				if (expireSec != -1)
@@ -131,7 +131,7 @@ namespace TorleLin.Droid
 					expireSec = Tool.GetTimeNow() + expireSec;
 				}
 
-				var _realm = Realm.GetInstance();
+				using var _realm = Realm.GetInstance();
 				if (_realm != null)
 				{
 
@@ -338,7 +338,7 @@ namespace TorleLin.Droid
 		try
 		{
 			var cm = (Android.Net.ConnectivityManager)MainActivity.MainContext.GetSystemService(Android.Content.Context.ConnectivityService);
-			bool isConnectedMobile = cm.GetNetworkInfo(Android.Net.ConnectivityType.Mobile).IsConnected;
+			bool isConnectedMobile = cm.GetNetworkInfo(Android.Net.ConnectivityType.Mobile)?.IsConnected ?? false;
 			bool isConnectedWifi = cm.GetNetworkInfo(Android.Net.ConnectivityType.Wifi).IsConnected;
 
 			if (!isConnectedMobile && !isConnectedWifi)

@@ -66,6 +66,7 @@ namespace TorleLin.Droid
     private int layoutType = 2;
     private double appearTime = -1.0;
     private long oldPosition;
+    private bool isTimerOn;
 
     protected override void OnCreate(Bundle bundle)
     {
@@ -177,7 +178,8 @@ namespace TorleLin.Droid
       this.mGestureDetector = new GestureDetector((Context) this, (GestureDetector.IOnGestureListener) new PlayerActivity.MyGestureListener());
       this.RequestedOrientation = ScreenOrientation.Landscape;
       this.startPlayer(this.playUrl);
-      Device.StartTimer(TimeSpan.FromSeconds(1.0), new Func<bool>(this.UpdateCallBack));
+      this.isTimerOn = true;
+      Device.StartTimer(TimeSpan.FromSeconds(1.0), () => this.isTimerOn = this.UpdateCallBack());
       this.Window.AddFlags(WindowManagerFlags.KeepScreenOn);
       if (CrossApp.App.root == null)
       return;
@@ -294,7 +296,7 @@ namespace TorleLin.Droid
       catch (Exception ex)
       {
         Console.WriteLine("[INFO]" + ex.Message);
-        WebIO.shared.sendError("debugPoint=" + CrossApp.App.debugPoint + "&error=VideoPlay_" + ex.Message + "_" + playUrl);
+        WebIO.shared.sendError("debugPoint=" + CrossApp.App.debugPoint + "&error=VideoPlay_" + ex.Message + "_" + System.Uri.EscapeDataString(playUrl ?? ""));
       }
     }
 
@@ -321,6 +323,11 @@ namespace TorleLin.Droid
     {
             this.isRunning = true;
             base.OnResume();
+            if (!this.isTimerOn && this.playUrl != "")
+            {
+                this.isTimerOn = true;
+                Device.StartTimer(TimeSpan.FromSeconds(1.0), () => this.isTimerOn = this.UpdateCallBack());
+            }
             if (this.mmVideoView != null && !this.mmVideoView.IsPlaying)
             {
                 if (CrossApp.App.account.playRecords.ContainsKey(CrossApp.App.DetailCodeNow + (object) CrossApp.App.playerSourceCnt + CrossApp.App.playerEP.ToString()))
@@ -352,6 +359,7 @@ namespace TorleLin.Droid
         return;
       Toast.MakeText((Context) this, "播放上一節", ToastLength.Short).Show();
       --CrossApp.App.playerPartNow;
+      this.oldPosition = 0L;
       this.startPlayer(CrossApp.App.playerVideo.files[CrossApp.App.playerPartNow].furl);
     }
 
@@ -370,6 +378,7 @@ namespace TorleLin.Droid
         return false;
       Toast.MakeText((Context) this, "播放下一節", ToastLength.Short).Show();
       ++CrossApp.App.playerPartNow;
+      this.oldPosition = 0L;
       this.startPlayer(CrossApp.App.playerVideo.files[CrossApp.App.playerPartNow].furl);
       return true;
     }
@@ -378,7 +387,7 @@ namespace TorleLin.Droid
     {
       if (!this.isLock)
       {
-        if (this.mGestureDetector.OnTouchEvent(e))
+        if (this.mGestureDetector != null && this.mGestureDetector.OnTouchEvent(e))
           return true;
         switch (e.Action & MotionEventActions.Mask)
         {
@@ -431,7 +440,7 @@ namespace TorleLin.Droid
         catch (Exception ex)
         {
             Console.WriteLine("[INFO]" + ex.Message);
-           WebIO.shared.sendError("debugPoint=" + CrossApp.App.debugPoint + "&error=OnStopTrackingTouch_" + ex.Message + "_" + this.playUrl);
+           WebIO.shared.sendError("debugPoint=" + CrossApp.App.debugPoint + "&error=OnStopTrackingTouch_" + ex.Message + "_" + System.Uri.EscapeDataString(this.playUrl));
         }
     }
 
@@ -477,6 +486,7 @@ namespace TorleLin.Droid
                 case 702:
                     if (this.needResume && !this.isShowingVideoAd)
                         this.startPlayer((string)null);
+                    this.needResume = false;
                     this.mLoadingView.Visibility = ViewStates.Gone;
                     break;
                 case 901:
@@ -487,7 +497,7 @@ namespace TorleLin.Droid
                         if (Tool.GetTimeNow() - this.startTime >= 15.0)
                         {
                             this.isReported = true;
-                            WebIO.shared.sendError("speedtest=" + (object)this.maxRate + "&playUrl=" + (object)this.playUrl);
+                            WebIO.shared.sendError("speedtest=" + (object)this.maxRate + "&playUrl=" + System.Uri.EscapeDataString(this.playUrl));
                         }
                     }
                     if (this.mLoadingView.Visibility == ViewStates.Visible)
@@ -535,7 +545,7 @@ namespace TorleLin.Droid
       if (!CrossApp.App.isLocked)
       {
         Toast.MakeText((Context) this, string.Format("片源無法播放({0})，你可嘗試選擇其他分流", (object) whatError), ToastLength.Long).Show();
-        WebIO.shared.sendError("videoerror=InvalidVideo(" + (object) whatError + ")_" + CrossApp.App.playerTitle + "&sourcename=" + CrossApp.App.playerSource + "&speed=" + (object) this.rate + "kb&url=" + this.playUrl);
+        WebIO.shared.sendError("videoerror=InvalidVideo(" + (object) whatError + ")_" + System.Uri.EscapeDataString(CrossApp.App.playerTitle) + "&sourcename=" + System.Uri.EscapeDataString(CrossApp.App.playerSource) + "&speed=" + (object) this.rate + "kb&url=" + System.Uri.EscapeDataString(this.playUrl));
       }
       else
         Toast.MakeText((Context) this, "影片格式不正確", ToastLength.Long).Show();
