@@ -1,14 +1,12 @@
 using System;
 using System.Collections.Generic;
-using System.Text;
 using Android.Runtime;
-using JObject = Java.Lang.Object;
 
 namespace IO.Galvifen.Vitamio
 {
     // Metadata.xml XPath reference: path="/api/package[@name='io.galvifen.vitamio']/class[@name='MediaPlayer']"
     [global::Android.Runtime.Register ("io/galvifen/vitamio/MediaPlayer", DoNotGenerateAcw=true)]
-    public partial class MediaPlayer : JObject
+    public partial class MediaPlayer : global::Java.Lang.Object
     {
 #pragma warning disable 0169
         static void n_SetDataSource_Ljava_lang_String_ (IntPtr jnienv, IntPtr native__this, IntPtr native_p0)
