@@ -324,13 +324,13 @@ namespace CrossApp
 
     }
 
-    public class FaviouriteCell : ViewCell
+    public class FavouriteCell : ViewCell
     {
         bool visible = false;
         
         string _code = "";
         HStack mainStack;
-        public FaviouriteCell()
+        public FavouriteCell()
         {
             IImage poster = new IImage { VerticalOptions = LayoutOptions.CenterAndExpand, HorizontalOptions = LayoutOptions.Start, HeightRequest = 50, WidthRequest = 50, Margin = new Thickness(10, 2), Aspect = Aspect.Fill };
             MediumLabel l = new MediumLabel { VerticalOptions = LayoutOptions.CenterAndExpand, VerticalTextAlignment = TextAlignment.Center, HorizontalOptions = LayoutOptions.FillAndExpand, HorizontalTextAlignment = TextAlignment.Start, YAlign = TextAlignment.Center, XAlign = TextAlignment.Start, FontAttributes = FontAttributes.Bold, TextColor = Color.FromHex(Config.ColorSub5)};
@@ -407,7 +407,7 @@ namespace CrossApp
                 HorizontalOptions = LayoutOptions.FillAndExpand,
                 VerticalOptions = LayoutOptions.FillAndExpand,
                 HasUnevenRows = true,
-                ItemTemplate = new DataTemplate(typeof(FaviouriteCell)),
+                ItemTemplate = new DataTemplate(typeof(FavouriteCell)),
                 ItemsSource = App.account.favourite
             };
             mainList.ItemTapped += (object sender, ItemTappedEventArgs e) => {
