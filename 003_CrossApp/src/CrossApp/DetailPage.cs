@@ -56,7 +56,7 @@ namespace CrossApp
         public Image playImg;
         public BannerStack _banner;
         private SmallLabel footerLabel;
-        private int maxEpss = 0;
+        private int maxEps = 0;
 
 
         bool isLiked = false;
@@ -103,7 +103,7 @@ namespace CrossApp
 
 
                     App.debugPoint = 90003;
-                    maxEpss = App.detailAlbum.eps.Count;
+                    maxEps = App.detailAlbum.eps.Count;
 
                     App.debugPoint = 90004;
                     chapterPicker.SelectedIndex = -1;
@@ -319,7 +319,7 @@ namespace CrossApp
                         return;
 
                     App.root.isClicked = true;
-                    SourcePick(maxEpss);
+                    SourcePick(maxEps);
                     App.root.isClicked = false;
                 })
             });
