@@ -69,7 +69,7 @@ namespace CrossApp
             var old = GetCache(code, chapter);
             if (old != null)
             {
-                old.Cancle();
+                old.Cancel();
                 caches.Remove(old);
             }
             var poster = SmallPoster(drama);

@@ -44,7 +44,7 @@ namespace CrossApp
             return percent.ToString("0.0");
         }
 
-        public void Cancle()
+        public void Cancel()
         {
             if (isFinished) return;
             if (cts != null) cts.Cancel();

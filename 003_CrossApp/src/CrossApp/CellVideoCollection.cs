@@ -55,7 +55,7 @@ namespace CrossApp
                                 else if (action == "〉刪除緩存") {
                                     var answer = await App.root.DisplayAlert("通知", "刪除這個緩存文件？", "OK", "取消");
                                     if (answer) {
-                                        o.Cancle();
+                                        o.Cancel();
                                         App.account.caches.Remove(o);
                                         App.SaveAccount();
                                     }
@@ -74,7 +74,7 @@ namespace CrossApp
                                 else if (action == "〉刪除緩存") {
                                     var answer = await App.root.DisplayAlert("通知", "刪除這個緩存文件？", "OK", "取消");
                                     if (answer) {
-                                        o.Cancle();
+                                        o.Cancel();
                                         App.account.caches.Remove(o);
                                         App.SaveAccount();
                                     }

@@ -56,7 +56,7 @@ namespace CrossApp
                             {
                                 foreach (var cache in App.account.caches)
                                 {
-                                    cache.Cancle();
+                                    cache.Cancel();
                                 }
                                 App.account.caches.Clear();
                                 string path = DependencyService.Get<LocalIO>().GetDir();

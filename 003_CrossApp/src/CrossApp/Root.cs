@@ -426,7 +426,7 @@ namespace CrossApp
             {
                 for(int i=0;i<App.account.caches.Count;i++){
                     var cc = App.account.caches[i];
-                    cc.Cancle();
+                    cc.Cancel();
                     
                     if(cc.percent==-99){
                             App.account.caches.RemoveAt(i);
