@@ -39,7 +39,7 @@ namespace CrossApp
             return downloads;
         }
 
-        public string GetProcess()
+        public string GetProgress()
         {
             return percent.ToString("0.0");
         }

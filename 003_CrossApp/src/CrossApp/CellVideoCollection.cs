@@ -108,7 +108,7 @@ namespace CrossApp
                 else if (o.totalSeq == 999)
                     s = "出錯，需重重新緩存";
                 else {
-                    var pp = o.GetProcess();
+                    var pp = o.GetProgress();
                     s = o.totalSize / 1024 / 1024 + "MB - 正在緩存中 - " + pp + " %";
                     if (o.isFinished)
                         s = "可以離線觀看";
