@@ -59,7 +59,7 @@ namespace CrossApp.Tests
         }
 
         [Fact]
-        public void Catalogue_SortsFiltersByRegionAndFillsRowsOfColums()
+        public void Catalogue_SortsFiltersByRegionAndFillsRowsOfColumns()
         {
             var output = Run("Allow\ntap nav_2.png\nscreen\ntap 依播放次數排序\n依更新時間排序\nscreen\ntap fa-bar-chart\n韓國作品\nscreen\n"
                 + "tap fa-bar-chart\n依播放次數排序\ntap nav_3.png\nscreen\n");

@@ -10,7 +10,7 @@ namespace CrossApp
         // the backend's address, from the setting D5_DOMAIN (without its last "/": callers add "/v1/...")
         public static string domain = (Environment.GetEnvironmentVariable("D5_DOMAIN") is string d && d != "" ? d : "http://127.0.0.1:5080/").TrimEnd('/');
 
-        public const int Colums = 3;
+        public const int Columns = 3;
         public const double TopNavHeight = 50, TopNavPadding = 0, TabNavHeight = 56;
 
         public const string ColorSub1 = "cccccc", ColorSub2 = "b5b5b5", ColorSub3 = "2b3a44",

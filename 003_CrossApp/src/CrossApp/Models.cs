@@ -91,7 +91,7 @@ namespace CrossApp
         public string sdk = "", id = "";
     }
 
-    // a row of the catalogue: Config.Colums albums from index i
+    // a row of the catalogue: Config.Columns albums from index i
     public class ListRow
     {
         public int i;

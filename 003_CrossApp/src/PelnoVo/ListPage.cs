@@ -504,7 +504,7 @@ namespace PelnoVo
                         for (var i = 0; i < _albums.Count; )
                         {
                             var cell = new ListRow();
-                            for (var j = 0; j < Config.Colums; j++)
+                            for (var j = 0; j < Config.Columns; j++)
                             {
                                 cell.i = i;
                                 if (i < _albums.Count)
@@ -549,9 +549,9 @@ namespace PelnoVo
                 Spacing = 10,
                 Padding = new Thickness(10, 0),
             };
-            for (var i = 0; i < Config.Colums; i++)
+            for (var i = 0; i < Config.Columns; i++)
             {
-                ListCellAlbum bindingItem = new ListCellAlbum((App.PageWidth - 20 - 10 * (Config.Colums - 1)) / Config.Colums, i);
+                ListCellAlbum bindingItem = new ListCellAlbum((App.PageWidth - 20 - 10 * (Config.Columns - 1)) / Config.Columns, i);
 
                 mainStack.Children.Add(bindingItem);
             }
