@@ -35,7 +35,7 @@ namespace CrossApp
                     this._Show(false);
                 })
             });
-            var bind = new IconButton(){
+            var closeBtn = new IconButton(){
                 Text = "fa-times",
                 WidthRequest = Config.TopNavHeight,
                 Margin = new Thickness(10,0),
@@ -49,7 +49,7 @@ namespace CrossApp
                 })
             };
             Children.Add(bg,new Point(0,0));
-            Children.Add(bind,new Point(WidthRequest - bind.WidthRequest,0));
+            Children.Add(closeBtn,new Point(WidthRequest - closeBtn.WidthRequest,0));
         }
         public async void _Show(bool show)
         {
