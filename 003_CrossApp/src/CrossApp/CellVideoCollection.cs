@@ -28,7 +28,7 @@ namespace CrossApp
             var tapGestureRecognizer = new TapGestureRecognizer() {
                 Command = new Command(async () => {
                     Cache o = (Cache)this.BindingContext;
-                    if (o != null && o != null) {
+                    if (o != null) {
                         
                         if (o.isFinished) {
                             string[] menus = { "〉播放影片", "〉重新下載", "〉刪除緩存" };
@@ -95,7 +95,7 @@ namespace CrossApp
         public void _Show(bool show)
         {
             var o = (Cache)this.BindingContext;
-            if (o != null && o != null) {
+            if (o != null) {
                 var s = "";
                 if (o.isFinished)
                     s = "可以離線觀看";

@@ -679,15 +679,12 @@ namespace CrossApp
 
                             if (tmpcache != null)
                             {
-                                if (tmpcache != null)
+                                if (await App.root.DisplayAlert("通知", "找到已經緩存的文件\n要觀看已經緩存的文件嗎", "OK", "取消"))
                                 {
-                                    if (await App.root.DisplayAlert("通知", "找到已經緩存的文件\n要觀看已經緩存的文件嗎", "OK", "取消"))
-                                    {
-                                        isClicked = false;
-                                        App.root.isTapped = false;
-                                        App.root.NavTo("cache");
-                                        return;
-                                    }
+                                    isClicked = false;
+                                    App.root.isTapped = false;
+                                    App.root.NavTo("cache");
+                                    return;
                                 }
                             }
 
@@ -910,7 +907,7 @@ namespace CrossApp
         }
         public async void AfterWatch()
         {
-            if (App.detailAlbum != null && App.detailAlbum.comments != null && App.detailAlbum.comments.Count < 3 && App.detailAlbum.comments.Count < 3 && !App.account.playRecords.ContainsKey(App.detailAlbum.code + "askComment"))
+            if (App.detailAlbum != null && App.detailAlbum.comments != null && App.detailAlbum.comments.Count < 3 && !App.account.playRecords.ContainsKey(App.detailAlbum.code + "askComment"))
             {
                 Random randomNow = new Random(Guid.NewGuid().GetHashCode());
                 int randomNum = randomNow.Next(0, 11);

@@ -73,7 +73,7 @@ namespace CrossApp
                 if (e.Item != null)
                 {
                     Drama album = (Drama)e.Item;
-                    if (album != null && album != null && album.code != null && album.code != "")
+                    if (album != null && album.code != null && album.code != "")
                     {
                         if (album.code.IndexOf("nav=") >= 0)
                         {
