@@ -560,7 +560,7 @@ namespace CrossApp
                     frameY++;
                 }
 
-                double S = ((double)(i - frameY * 5)) * (App.PageWidth * 0.2);
+                double S = (i - frameY * 5) * (App.PageWidth * 0.2);
 
                 int Y = frameY * 50 + frameY;
                 videosStack.Children.Add(chapterFrameS, new Point(S, Y));
@@ -806,13 +806,13 @@ namespace CrossApp
                                         {
                                             if (await App.root.DisplayAlert("通知", "檢測到您目前不在WIFI\n確定要進行緩存下載嗎", "OK", "取消"))
                                             {
-                                                App.account.AddCache((Video)App.playerVideo, App.detailAlbum, App.detailAlbum.code, chapter, i, App.playerHD, App.detailAlbum.eps[chapter].epName);
+                                                App.account.AddCache(App.playerVideo, App.detailAlbum, App.detailAlbum.code, chapter, i, App.playerHD, App.detailAlbum.eps[chapter].epName);
                                                 App.root.NavTo("cache", true);
                                             }
                                         }
                                         else
                                         {
-                                            App.account.AddCache((Video)App.playerVideo, App.detailAlbum, App.detailAlbum.code, chapter, i, App.playerHD, App.detailAlbum.eps[chapter].epName);
+                                            App.account.AddCache(App.playerVideo, App.detailAlbum, App.detailAlbum.code, chapter, i, App.playerHD, App.detailAlbum.eps[chapter].epName);
                                             App.root.NavTo("cache", true);
                                         }
 
@@ -943,13 +943,13 @@ namespace CrossApp
 
             for (int n = VideoFrameCnt - 1; n > -1; n--)
             {
-                ((ChapterFrame)videosStack.Children[n]).IsVisible = false;
+                videosStack.Children[n].IsVisible = false;
             }
 
 
             for (int i = minS; i > -1; i--)
             {
-                ChapterFrame chapterFrame = ((ChapterFrame)videosStack.Children[i]);
+                ChapterFrame chapterFrame = (ChapterFrame)videosStack.Children[i];
 
                 if (i == VideoFrameCnt - 1)
                 {
