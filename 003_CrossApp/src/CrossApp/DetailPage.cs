@@ -560,10 +560,10 @@ namespace CrossApp
                     frameY++;
                 }
 
-                double S = (i - frameY * 5) * (App.PageWidth * 0.2);
+                double x = (i - frameY * 5) * (App.PageWidth * 0.2);
 
-                int Y = frameY * 50 + frameY;
-                videosStack.Children.Add(chapterFrameS, new Point(S, Y));
+                int y = frameY * 50 + frameY;
+                videosStack.Children.Add(chapterFrameS, new Point(x, y));
             }
 
             main.Children.Add(videosStack);
@@ -973,7 +973,7 @@ namespace CrossApp
             videosStack.IsVisible = true;
         }
 
-        private void lv()
+        private void LoadPreview()
         {
             if (previewImg.WidthRequest <= 0)
             {
