@@ -256,11 +256,11 @@ namespace CrossApp
                         break;
                     case "message":
                         lastLink = "";
-                        int it = 4000;
-                        if (args.Length >= 3) it = Convert.ToInt32(args[2]);
+                        int duration = 4000;
+                        if (args.Length >= 3) duration = Convert.ToInt32(args[2]);
                         ToastConfig tc = new ToastConfig(args[1]);
                         tc.BackgroundColor=System.Drawing.Color.FromArgb(255, 213, 62);
-                        tc.Duration=TimeSpan.FromMilliseconds(it);
+                        tc.Duration=TimeSpan.FromMilliseconds(duration);
                         tc.Position = ToastPosition.Bottom;
                         UserDialogs.Instance.Toast(tc);
                         break;
