@@ -385,12 +385,12 @@ namespace CrossApp
                 var rootPath = DependencyService.Get<LocalIO>().GetDir(1, "");
                 if (Directory.Exists(rootPath))
                 {
-                    foreach (var me in Directory.GetFiles(rootPath))
+                    foreach (var file in Directory.GetFiles(rootPath))
                     {
-                        System.Console.WriteLine(me);
-                        if (me.IndexOf("account") < 0 && me.IndexOf("json") >= 0)
+                        System.Console.WriteLine(file);
+                        if (file.IndexOf("account") < 0 && file.IndexOf("json") >= 0)
                         {
-                            File.Delete(me);
+                            File.Delete(file);
                         }
                     }
                 }
