@@ -49,7 +49,7 @@ namespace CrossApp
                 };
 
 
-                LargeLabel chapterStoke = new LargeLabel
+                LargeLabel chapterStroke = new LargeLabel
                 {
                     Text = "",
                     XAlign = TextAlignment.End,
@@ -70,7 +70,7 @@ namespace CrossApp
                 Children.Add(image, new Point(0, 20));
                 Children.Add(topBox, new Point(0, 0));
                 Children.Add(title, new Point(0, 0));
-                Children.Add(chapterStoke, new Point(image.WidthRequest* 0.5 + 1, 26));
+                Children.Add(chapterStroke, new Point(image.WidthRequest* 0.5 + 1, 26));
                 Children.Add(chapter, new Point(image.WidthRequest * 0.5 , 25 ));
 
 
@@ -184,12 +184,12 @@ namespace CrossApp
                             if (ed.maxEps >= 0)
                             {
                                 chapter.Text = ed.maxEps+"";
-                                chapterStoke.Text = ed.maxEps+"";
+                                chapterStroke.Text = ed.maxEps+"";
                             }
                             else
                             {
                                 chapter.Text = "";
-                                chapterStoke.Text = "";
+                                chapterStroke.Text = "";
                             }
 
 
