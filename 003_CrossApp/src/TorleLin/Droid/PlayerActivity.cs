@@ -74,25 +74,25 @@ namespace TorleLin.Droid
       CrossApp.App.isPlaying = true;
       CrossApp.App.isAdReady = false;
       Vitamio.IsInitialized((Context) this);
-      this.SetContentView(2130903123);
-      this.mmVideoView = this.FindViewById<VideoView>(2131493121);
-      PlayerActivity.mVolumeBrightnessLayout = this.FindViewById(2131493124);
-      PlayerActivity.mNextLayout = this.FindViewById(2131493128);
-      PlayerActivity.mTopLayout = this.FindViewById(2131492895);
-      PlayerActivity.mOperationBg = (ImageView) this.FindViewById(2131493125);
-      this.mLoadingText = (TextView) this.FindViewById(2131493123);
-      PlayerActivity.mVolumeText = (TextView) this.FindViewById(2131493126);
-      this.mMaxLenText = (TextView) this.FindViewById(2131493131);
-      this.mNowText = (TextView) this.FindViewById(2131493130);
-      this.mTitle = (TextView) this.FindViewById(2131492961);
-      this.mLoadingView = this.FindViewById(2131493122);
-      PlayerActivity.prevBtn = (ImageButton) this.FindViewById(2131493033);
-      PlayerActivity.nextBtn = (ImageButton) this.FindViewById(2131493037);
-      PlayerActivity.playBtn = (ImageButton) this.FindViewById(2131493035);
-      PlayerActivity.backBtn = (ImageButton) this.FindViewById(2131493127);
-      PlayerActivity.sizeBtn = (ImageButton) this.FindViewById(2131493133);
-      PlayerActivity.lockBtn = (ImageButton) this.FindViewById(2131493136);
-      PlayerActivity.glockBtn = (ImageButton) this.FindViewById(2131493138);
+      this.SetContentView(Resource.Layout.player);
+      this.mmVideoView = this.FindViewById<VideoView>(Resource.Id.video_view);
+      PlayerActivity.mVolumeBrightnessLayout = this.FindViewById(Resource.Id.volume_layout);
+      PlayerActivity.mNextLayout = this.FindViewById(Resource.Id.bottom_layout);
+      PlayerActivity.mTopLayout = this.FindViewById(Resource.Id.top_layout);
+      PlayerActivity.mOperationBg = (ImageView) this.FindViewById(Resource.Id.volume_icon);
+      this.mLoadingText = (TextView) this.FindViewById(Resource.Id.loading_text);
+      PlayerActivity.mVolumeText = (TextView) this.FindViewById(Resource.Id.volume_text);
+      this.mMaxLenText = (TextView) this.FindViewById(Resource.Id.total_time);
+      this.mNowText = (TextView) this.FindViewById(Resource.Id.now_time);
+      this.mTitle = (TextView) this.FindViewById(Resource.Id.title);
+      this.mLoadingView = this.FindViewById(Resource.Id.loading_layout);
+      PlayerActivity.prevBtn = (ImageButton) this.FindViewById(Resource.Id.prev);
+      PlayerActivity.nextBtn = (ImageButton) this.FindViewById(Resource.Id.next);
+      PlayerActivity.playBtn = (ImageButton) this.FindViewById(Resource.Id.play);
+      PlayerActivity.backBtn = (ImageButton) this.FindViewById(Resource.Id.back);
+      PlayerActivity.sizeBtn = (ImageButton) this.FindViewById(Resource.Id.size);
+      PlayerActivity.lockBtn = (ImageButton) this.FindViewById(Resource.Id.@lock);
+      PlayerActivity.glockBtn = (ImageButton) this.FindViewById(Resource.Id.unlock);
       PlayerActivity.glockBtn.Visibility = ViewStates.Gone;
       this.startTime = Tool.GetTimeNow();
       PlayerActivity.glockBtn.BringToFront();
@@ -100,9 +100,9 @@ namespace TorleLin.Droid
       PlayerActivity.mTopLayout.BringToFront();
       PlayerActivity.mVolumeBrightnessLayout.BringToFront();
       this.mLoadingView.BringToFront();
-      this.logoText = (TextView) this.FindViewById(2131493137);
+      this.logoText = (TextView) this.FindViewById(Resource.Id.logo_text);
       this.logoText.Text = "示範影音";
-      PlayerActivity.bar = (SeekBar) this.FindViewById(2131493066);
+      PlayerActivity.bar = (SeekBar) this.FindViewById(Resource.Id.seekbar);
       PlayerActivity.bar.SetOnSeekBarChangeListener((SeekBar.IOnSeekBarChangeListener) this);
       PlayerActivity.prevBtn.Click += (EventHandler) ((o, e) => this.PlayPrev());
       PlayerActivity.nextBtn.Click += (EventHandler) ((o, e) => this.PlayNext());
@@ -149,7 +149,7 @@ namespace TorleLin.Droid
       this.mmVideoView.SetOnPreparedListener((MediaPlayer.IOnPreparedListener) this);
       this.mmVideoView.SetOnBufferingUpdateListener((MediaPlayer.IOnBufferingUpdateListener) this);
       this.mmVideoView.SetOnErrorListener((MediaPlayer.IOnErrorListener) this);
-      PlayerActivity.mAudioManager = (AudioManager) this.GetSystemService("audio");
+      PlayerActivity.mAudioManager = (AudioManager) this.GetSystemService(Context.AudioService);
       PlayerActivity.mMaxVolume = PlayerActivity.mAudioManager.GetStreamMaxVolume(Stream.Music);
       if (CrossApp.App.account.playRecords.ContainsKey(CrossApp.App.DetailCodeNow + (object) CrossApp.App.playerSourceCnt + CrossApp.App.playerEP.ToString()))
       {
@@ -170,7 +170,7 @@ namespace TorleLin.Droid
       return;
       if (CrossApp.App.isLocked)
       {
-      this.logoText = (TextView) this.FindViewById(2131493137);
+      this.logoText = (TextView) this.FindViewById(Resource.Id.logo_text);
       this.logoText.Text = "";
       }
       this.mTitle.Text = CrossApp.App.playerTitle;
@@ -233,7 +233,7 @@ namespace TorleLin.Droid
         PlayerActivity.mVolume = PlayerActivity.mAudioManager.GetStreamVolume(Stream.Music);
         if (PlayerActivity.mVolume < 0)
           PlayerActivity.mVolume = 0;
-        PlayerActivity.mOperationBg.SetImageResource(2130837859);
+        PlayerActivity.mOperationBg.SetImageResource(Resource.Drawable.player_volume);
         PlayerActivity.mVolumeBrightnessLayout.Visibility = ViewStates.Visible;
       }
       int streamMaxVolume = (int) (percent * (float) PlayerActivity.mMaxVolume) + PlayerActivity.mVolume;
@@ -252,7 +252,7 @@ namespace TorleLin.Droid
       if (this.mmVideoView == null)
         return;
       this.mmVideoView.Pause();
-      PlayerActivity.playBtn.SetImageResource(2130837856);
+      PlayerActivity.playBtn.SetImageResource(Resource.Drawable.player_play);
     }
 
     private void startPlayer(string playUrl = null)
@@ -290,7 +290,7 @@ namespace TorleLin.Droid
             return;
           this.mmVideoView.Start();
           this.UpdateCallBack();
-          PlayerActivity.playBtn.SetImageResource(2130837855);
+          PlayerActivity.playBtn.SetImageResource(Resource.Drawable.player_pause);
         }
       }
       catch (Exception ex)
