@@ -73,7 +73,7 @@ namespace TorleLin.Droid
       base.OnCreate(bundle);
       CrossApp.App.isPlaying = true;
       CrossApp.App.isAdReady = false;
-      Vitamio.IsInitialized((Context) this);
+      Vitamio.IsInitialized(this);
       this.SetContentView(Resource.Layout.player);
       this.mmVideoView = this.FindViewById<VideoView>(Resource.Id.video_view);
       PlayerActivity.mVolumeBrightnessLayout = this.FindViewById(Resource.Id.volume_layout);
@@ -103,62 +103,62 @@ namespace TorleLin.Droid
       this.logoText = (TextView) this.FindViewById(Resource.Id.logo_text);
       this.logoText.Text = "示範影音";
       PlayerActivity.bar = (SeekBar) this.FindViewById(Resource.Id.seekbar);
-      PlayerActivity.bar.SetOnSeekBarChangeListener((SeekBar.IOnSeekBarChangeListener) this);
-      PlayerActivity.prevBtn.Click += (EventHandler) ((o, e) => this.PlayPrev());
-      PlayerActivity.nextBtn.Click += (EventHandler) ((o, e) => this.PlayNext());
-      PlayerActivity.playBtn.Click += (EventHandler) ((o, e) =>
+      PlayerActivity.bar.SetOnSeekBarChangeListener(this);
+      PlayerActivity.prevBtn.Click += (o, e) => this.PlayPrev();
+      PlayerActivity.nextBtn.Click += (o, e) => this.PlayNext();
+      PlayerActivity.playBtn.Click += (o, e) =>
       {
       if (this.isPlaying())
       this.stopPlayer();
       else
-      this.startPlayer((string) null);
-      });
-      PlayerActivity.backBtn.Click += (EventHandler) ((o, e) => this.Finish());
-      PlayerActivity.lockBtn.Click += (EventHandler) ((o, e) =>
+      this.startPlayer(null);
+      };
+      PlayerActivity.backBtn.Click += (o, e) => this.Finish();
+      PlayerActivity.lockBtn.Click += (o, e) =>
       {
       this.isLock = true;
-      Device.BeginInvokeOnMainThread((Action) (() =>
+      Device.BeginInvokeOnMainThread(() =>
       {
       PlayerActivity.mNextLayout.Visibility = ViewStates.Gone;
       PlayerActivity.mTopLayout.Visibility = ViewStates.Gone;
       PlayerActivity.mVolumeBrightnessLayout.Visibility = ViewStates.Gone;
       PlayerActivity.glockBtn.Visibility = ViewStates.Visible;
-      }));
       });
-      PlayerActivity.sizeBtn.Click += (EventHandler) ((o, e) =>
+      };
+      PlayerActivity.sizeBtn.Click += (o, e) =>
       {
       ++this.layoutType;
       if (this.layoutType > 3)
       this.layoutType = 0;
       this.mmVideoView.SetVideoLayout(this.layoutType, 0.0f);
-      });
-      PlayerActivity.glockBtn.Click += (EventHandler) ((o, e) =>
+      };
+      PlayerActivity.glockBtn.Click += (o, e) =>
       {
       this.isLock = false;
-      Device.BeginInvokeOnMainThread((Action) (() =>
+      Device.BeginInvokeOnMainThread(() =>
       {
       PlayerActivity.mNextLayout.Visibility = ViewStates.Visible;
       PlayerActivity.mTopLayout.Visibility = ViewStates.Visible;
       PlayerActivity.glockBtn.Visibility = ViewStates.Gone;
-      }));
       });
+      };
       this.mmVideoView.Holder.SetFormat(Format.Rgbx8888);
-      this.mmVideoView.SetOnCompletionListener((MediaPlayer.IOnCompletionListener) this);
-      this.mmVideoView.SetOnSeekCompleteListener((MediaPlayer.IOnSeekCompleteListener) this);
-      this.mmVideoView.SetOnInfoListener((MediaPlayer.IOnInfoListener) this);
-      this.mmVideoView.SetOnPreparedListener((MediaPlayer.IOnPreparedListener) this);
-      this.mmVideoView.SetOnBufferingUpdateListener((MediaPlayer.IOnBufferingUpdateListener) this);
-      this.mmVideoView.SetOnErrorListener((MediaPlayer.IOnErrorListener) this);
+      this.mmVideoView.SetOnCompletionListener(this);
+      this.mmVideoView.SetOnSeekCompleteListener(this);
+      this.mmVideoView.SetOnInfoListener(this);
+      this.mmVideoView.SetOnPreparedListener(this);
+      this.mmVideoView.SetOnBufferingUpdateListener(this);
+      this.mmVideoView.SetOnErrorListener(this);
       PlayerActivity.mAudioManager = (AudioManager) this.GetSystemService(Context.AudioService);
       PlayerActivity.mMaxVolume = PlayerActivity.mAudioManager.GetStreamMaxVolume(Stream.Music);
-      if (CrossApp.App.account.playRecords.ContainsKey(CrossApp.App.DetailCodeNow + (object) CrossApp.App.playerSourceCnt + CrossApp.App.playerEP.ToString()))
+      if (CrossApp.App.account.playRecords.ContainsKey(CrossApp.App.DetailCodeNow + CrossApp.App.playerSourceCnt + CrossApp.App.playerEP.ToString()))
       {
-      string playRecord = CrossApp.App.account.playRecords[CrossApp.App.DetailCodeNow + (object) CrossApp.App.playerSourceCnt + CrossApp.App.playerEP.ToString()];
+      string playRecord = CrossApp.App.account.playRecords[CrossApp.App.DetailCodeNow + CrossApp.App.playerSourceCnt + CrossApp.App.playerEP.ToString()];
       if (playRecord.IndexOf("*") >= 0)
       {
         string[] strArray = playRecord.Split('*');
         CrossApp.App.playerPartNow = Convert.ToInt32(strArray[0]);
-        this.oldPosition = (long) Convert.ToInt32(strArray[1]);
+        this.oldPosition = Convert.ToInt32(strArray[1]);
       }
       }
       this.playUrl = "";
@@ -174,8 +174,8 @@ namespace TorleLin.Droid
       this.logoText.Text = "";
       }
       this.mTitle.Text = CrossApp.App.playerTitle;
-      ((View) this.mmVideoView).RequestFocus();
-      this.mGestureDetector = new GestureDetector((Context) this, (GestureDetector.IOnGestureListener) new PlayerActivity.MyGestureListener());
+      this.mmVideoView.RequestFocus();
+      this.mGestureDetector = new GestureDetector(this, new PlayerActivity.MyGestureListener());
       this.RequestedOrientation = ScreenOrientation.Landscape;
       this.startPlayer(this.playUrl);
       this.isTimerOn = true;
@@ -192,32 +192,32 @@ namespace TorleLin.Droid
       {
         if (PlayerActivity.mNextLayout.Visibility == ViewStates.Visible)
         {
-          long currentPosition = (long) this.mmVideoView.CurrentPosition;
-          long duration = (long) this.mmVideoView.Duration;
+          long currentPosition = this.mmVideoView.CurrentPosition;
+          long duration = this.mmVideoView.Duration;
           if (duration > 0L)
             PlayerActivity.bar.Progress = (int) (1000L * currentPosition / duration);
           int bufferPercentage = this.mmVideoView.BufferPercentage;
           PlayerActivity.bar.SecondaryProgress = bufferPercentage * 10;
           this.mDuration = duration;
-          Device.BeginInvokeOnMainThread((Action) (() =>
+          Device.BeginInvokeOnMainThread(() =>
           {
-          TimeSpan timeSpan = TimeSpan.FromMilliseconds((double) currentPosition);
-          string str1 = string.Format("{0:D2}:{1:D2}:{2:D2}", (object) timeSpan.Hours, (object) timeSpan.Minutes, (object) timeSpan.Seconds);
+          TimeSpan timeSpan = TimeSpan.FromMilliseconds(currentPosition);
+          string str1 = string.Format("{0:D2}:{1:D2}:{2:D2}", timeSpan.Hours, timeSpan.Minutes, timeSpan.Seconds);
           string str2 = str1;
           this.mNowText.Text = str2;
-          timeSpan = TimeSpan.FromMilliseconds((double) duration);
-          string str3 = string.Format("{0:D2}:{1:D2}:{2:D2}", (object) timeSpan.Hours, (object) timeSpan.Minutes, (object) timeSpan.Seconds);
+          timeSpan = TimeSpan.FromMilliseconds(duration);
+          string str3 = string.Format("{0:D2}:{1:D2}:{2:D2}", timeSpan.Hours, timeSpan.Minutes, timeSpan.Seconds);
           this.mMaxLenText.Text = str3;
-          }));
+          });
         }
         if (PlayerActivity.mTopLayout.Visibility == ViewStates.Visible && this.appearTime > 0.0 && Tool.GetTimeNow() - this.appearTime > 4.0)
-          Device.BeginInvokeOnMainThread((Action) (() =>
+          Device.BeginInvokeOnMainThread(() =>
           {
           this.appearTime = -1.0;
           PlayerActivity.mNextLayout.Visibility = ViewStates.Gone;
           PlayerActivity.mTopLayout.Visibility = ViewStates.Gone;
           PlayerActivity.mVolumeBrightnessLayout.Visibility = ViewStates.Gone;
-          }));
+          });
       }
       catch (Exception ex)
       {
@@ -236,7 +236,7 @@ namespace TorleLin.Droid
         PlayerActivity.mOperationBg.SetImageResource(Resource.Drawable.player_volume);
         PlayerActivity.mVolumeBrightnessLayout.Visibility = ViewStates.Visible;
       }
-      int streamMaxVolume = (int) (percent * (float) PlayerActivity.mMaxVolume) + PlayerActivity.mVolume;
+      int streamMaxVolume = (int) (percent * PlayerActivity.mMaxVolume) + PlayerActivity.mVolume;
       if (streamMaxVolume > PlayerActivity.mMaxVolume)
         streamMaxVolume = PlayerActivity.mMaxVolume;
       else if (streamMaxVolume < 0)
@@ -244,7 +244,7 @@ namespace TorleLin.Droid
       PlayerActivity.mAudioManager.SetStreamVolume(Stream.Music, streamMaxVolume, 0);
       double num = (double) streamMaxVolume / (double) PlayerActivity.mMaxVolume * 100.0;
       double d = Math.Round(num, 0);
-      PlayerActivity.mVolumeText.Text = string.Format("音量：{0}%", (object) d.ToString());
+      PlayerActivity.mVolumeText.Text = string.Format("音量：{0}%", d.ToString());
     }
 
     private void stopPlayer()
@@ -279,7 +279,7 @@ namespace TorleLin.Droid
                   keyValuePairs["headers"] = str;
               }
               if (keyValuePairs.Count > 0)
-                this.mmVideoView.SetVideoURI(Android.Net.Uri.Parse(playUrl), (IDictionary<string, string>) keyValuePairs);
+                this.mmVideoView.SetVideoURI(Android.Net.Uri.Parse(playUrl), keyValuePairs);
               else
                 this.mmVideoView.SetVideoURI(Android.Net.Uri.Parse(playUrl));
             }
@@ -312,8 +312,8 @@ namespace TorleLin.Droid
       this.isRunning = false;
       if (this.mmVideoView != null)
       {
-        if (CrossApp.App.account.playRecords.ContainsKey(CrossApp.App.DetailCodeNow + (object) CrossApp.App.playerSourceCnt + CrossApp.App.playerEP.ToString()))
-          CrossApp.App.account.playRecords[CrossApp.App.DetailCodeNow + (object) CrossApp.App.playerSourceCnt + CrossApp.App.playerEP.ToString()] = CrossApp.App.playerPartNow.ToString() + "*" + this.mmVideoView.CurrentPosition.ToString();
+        if (CrossApp.App.account.playRecords.ContainsKey(CrossApp.App.DetailCodeNow + CrossApp.App.playerSourceCnt + CrossApp.App.playerEP.ToString()))
+          CrossApp.App.account.playRecords[CrossApp.App.DetailCodeNow + CrossApp.App.playerSourceCnt + CrossApp.App.playerEP.ToString()] = CrossApp.App.playerPartNow.ToString() + "*" + this.mmVideoView.CurrentPosition.ToString();
         this.stopPlayer();
       }
       base.OnPause();
@@ -330,17 +330,17 @@ namespace TorleLin.Droid
             }
             if (this.mmVideoView != null && !this.mmVideoView.IsPlaying)
             {
-                if (CrossApp.App.account.playRecords.ContainsKey(CrossApp.App.DetailCodeNow + (object) CrossApp.App.playerSourceCnt + CrossApp.App.playerEP.ToString()))
+                if (CrossApp.App.account.playRecords.ContainsKey(CrossApp.App.DetailCodeNow + CrossApp.App.playerSourceCnt + CrossApp.App.playerEP.ToString()))
                 {
-                    string str = CrossApp.App.account.playRecords[CrossApp.App.DetailCodeNow + (object) CrossApp.App.playerSourceCnt + CrossApp.App.playerEP.ToString()];
+                    string str = CrossApp.App.account.playRecords[CrossApp.App.DetailCodeNow + CrossApp.App.playerSourceCnt + CrossApp.App.playerEP.ToString()];
                     if (str.IndexOf("*") >= 0)
                     {
                         string[] strArray = str.Split('*');
                         CrossApp.App.playerPartNow = Convert.ToInt32(strArray[0]);
-                        this.oldPosition = (long)Convert.ToInt32(strArray[1]);
+                        this.oldPosition = Convert.ToInt32(strArray[1]);
                     }
                 }
-                this.startPlayer((string)null);
+                this.startPlayer(null);
             }
     }
 
@@ -357,7 +357,7 @@ namespace TorleLin.Droid
     {
       if (CrossApp.App.playerVideo == null || CrossApp.App.playerVideo.files.Count <= 1 || CrossApp.App.playerPartNow <= 0)
         return;
-      Toast.MakeText((Context) this, "播放上一節", ToastLength.Short).Show();
+      Toast.MakeText(this, "播放上一節", ToastLength.Short).Show();
       --CrossApp.App.playerPartNow;
       this.oldPosition = 0L;
       this.startPlayer(CrossApp.App.playerVideo.files[CrossApp.App.playerPartNow].furl);
@@ -367,8 +367,8 @@ namespace TorleLin.Droid
     {
       try
       {
-        if (CrossApp.App.account.playRecords.ContainsKey(CrossApp.App.DetailCodeNow + (object) CrossApp.App.playerSourceCnt + CrossApp.App.playerEP.ToString()))
-          CrossApp.App.account.playRecords.Remove(CrossApp.App.DetailCodeNow + (object) CrossApp.App.playerSourceCnt + CrossApp.App.playerEP.ToString());
+        if (CrossApp.App.account.playRecords.ContainsKey(CrossApp.App.DetailCodeNow + CrossApp.App.playerSourceCnt + CrossApp.App.playerEP.ToString()))
+          CrossApp.App.account.playRecords.Remove(CrossApp.App.DetailCodeNow + CrossApp.App.playerSourceCnt + CrossApp.App.playerEP.ToString());
       }
       catch (Exception ex)
       {
@@ -376,7 +376,7 @@ namespace TorleLin.Droid
       }
       if (CrossApp.App.playerVideo == null || CrossApp.App.playerVideo.files.Count <= 1 || CrossApp.App.playerPartNow + 1 >= CrossApp.App.playerVideo.files.Count || CrossApp.App.root == null)
         return false;
-      Toast.MakeText((Context) this, "播放下一節", ToastLength.Short).Show();
+      Toast.MakeText(this, "播放下一節", ToastLength.Short).Show();
       ++CrossApp.App.playerPartNow;
       this.oldPosition = 0L;
       this.startPlayer(CrossApp.App.playerVideo.files[CrossApp.App.playerPartNow].furl);
@@ -394,7 +394,7 @@ namespace TorleLin.Droid
           case MotionEventActions.Down:
             if (CrossApp.App.playerVideo == null)
               break;
-            Device.BeginInvokeOnMainThread((Action) (() =>
+            Device.BeginInvokeOnMainThread(() =>
             {
             if (PlayerActivity.mNextLayout.Visibility != ViewStates.Visible)
             {
@@ -409,7 +409,7 @@ namespace TorleLin.Droid
             PlayerActivity.mTopLayout.Visibility = ViewStates.Gone;
             PlayerActivity.mVolumeBrightnessLayout.Visibility = ViewStates.Gone;
             }
-            }));
+            });
             break;
           case MotionEventActions.Up:
             PlayerActivity.mVolume = -1;
@@ -432,9 +432,9 @@ namespace TorleLin.Droid
         try
         {
                 int progress = seekBar.Progress;
-                long num = this.mDuration * (long)progress / 1000L;
-                if (num > (long)this.mmVideoView.Duration)
-                    num = (long)(this.mmVideoView.Duration - 1);
+                long num = this.mDuration * progress / 1000L;
+                if (num > this.mmVideoView.Duration)
+                    num = this.mmVideoView.Duration - 1;
                 this.mmVideoView.SeekTo(num);
         }
         catch (Exception ex)
@@ -462,7 +462,7 @@ namespace TorleLin.Droid
       }
       if (arg0.CurrentPosition > arg0.Duration)
       {
-        Toast.MakeText((Context) this, "本片源不支援拖動進度", ToastLength.Short).Show();
+        Toast.MakeText(this, "本片源不支援拖動進度", ToastLength.Short).Show();
         return;
       }
       if (this.PlayNext())
@@ -481,11 +481,11 @@ namespace TorleLin.Droid
                         this.needResume = true;
                     }
                     this.mLoadingView.Visibility = ViewStates.Visible;
-                    this.mLoadingText.Text = string.Format("緩存中 {0} KB/S {1} %", (object)this.rate, (object)this.percent);
+                    this.mLoadingText.Text = string.Format("緩存中 {0} KB/S {1} %", this.rate, this.percent);
                     break;
                 case 702:
                     if (this.needResume && !this.isShowingVideoAd)
-                        this.startPlayer((string)null);
+                        this.startPlayer(null);
                     this.needResume = false;
                     this.mLoadingView.Visibility = ViewStates.Gone;
                     break;
@@ -497,12 +497,12 @@ namespace TorleLin.Droid
                         if (Tool.GetTimeNow() - this.startTime >= 15.0)
                         {
                             this.isReported = true;
-                            WebIO.shared.sendError("speedtest=" + (object)this.maxRate + "&playUrl=" + System.Uri.EscapeDataString(this.playUrl));
+                            WebIO.shared.sendError("speedtest=" + this.maxRate + "&playUrl=" + System.Uri.EscapeDataString(this.playUrl));
                         }
                     }
                     if (this.mLoadingView.Visibility == ViewStates.Visible)
                     {
-                        this.mLoadingText.Text = string.Format("緩存中 {0} KB/S {1} %", (object)this.rate, (object)this.percent);
+                        this.mLoadingText.Text = string.Format("緩存中 {0} KB/S {1} %", this.rate, this.percent);
                         break;
                     }
                     break;
@@ -514,11 +514,11 @@ namespace TorleLin.Droid
 
     public void OnPrepared(MediaPlayer arg0)
     {
-      this.mTitle.Text = CrossApp.App.playerTitle + " - " + (object) (CrossApp.App.playerPartNow + 1) + " / " + (object) CrossApp.App.playerVideo.files.Count;
+      this.mTitle.Text = CrossApp.App.playerTitle + " - " + (CrossApp.App.playerPartNow + 1) + " / " + CrossApp.App.playerVideo.files.Count;
       if (this.oldPosition != 0L)
       {
         this.mmVideoView.SeekTo(this.oldPosition);
-        Toast.MakeText((Context) this, "回復到上一次的位置", ToastLength.Short).Show();
+        Toast.MakeText(this, "回復到上一次的位置", ToastLength.Short).Show();
         this.oldPosition = 0L;
       }
       this.UpdateCallBack();
@@ -533,7 +533,7 @@ namespace TorleLin.Droid
       this.percent = _percent;
       if (this.mLoadingView.Visibility != ViewStates.Visible)
         return;
-      this.mLoadingText.Text = string.Format("緩存中 {0} KB/S {1} %", (object) this.rate, (object) this.percent);
+      this.mLoadingText.Text = string.Format("緩存中 {0} KB/S {1} %", this.rate, this.percent);
     }
 
     public void OnVideoSizeChanged(MediaPlayer mp, int width, int height)
@@ -544,11 +544,11 @@ namespace TorleLin.Droid
     {
       if (!CrossApp.App.isLocked)
       {
-        Toast.MakeText((Context) this, string.Format("片源無法播放({0})，你可嘗試選擇其他分流", (object) whatError), ToastLength.Long).Show();
-        WebIO.shared.sendError("videoerror=InvalidVideo(" + (object) whatError + ")_" + System.Uri.EscapeDataString(CrossApp.App.playerTitle) + "&sourcename=" + System.Uri.EscapeDataString(CrossApp.App.playerSource) + "&speed=" + (object) this.rate + "kb&url=" + System.Uri.EscapeDataString(this.playUrl));
+        Toast.MakeText(this, string.Format("片源無法播放({0})，你可嘗試選擇其他分流", whatError), ToastLength.Long).Show();
+        WebIO.shared.sendError("videoerror=InvalidVideo(" + whatError + ")_" + System.Uri.EscapeDataString(CrossApp.App.playerTitle) + "&sourcename=" + System.Uri.EscapeDataString(CrossApp.App.playerSource) + "&speed=" + this.rate + "kb&url=" + System.Uri.EscapeDataString(this.playUrl));
       }
       else
-        Toast.MakeText((Context) this, "影片格式不正確", ToastLength.Long).Show();
+        Toast.MakeText(this, "影片格式不正確", ToastLength.Long).Show();
       this.Finish();
       return true;
     }
