@@ -202,12 +202,9 @@ namespace TorleLin.Droid
           Device.BeginInvokeOnMainThread(() =>
           {
           TimeSpan timeSpan = TimeSpan.FromMilliseconds(currentPosition);
-          string str1 = string.Format("{0:D2}:{1:D2}:{2:D2}", timeSpan.Hours, timeSpan.Minutes, timeSpan.Seconds);
-          string str2 = str1;
-          this.mNowText.Text = str2;
+          this.mNowText.Text = string.Format("{0:D2}:{1:D2}:{2:D2}", timeSpan.Hours, timeSpan.Minutes, timeSpan.Seconds);
           timeSpan = TimeSpan.FromMilliseconds(duration);
-          string str3 = string.Format("{0:D2}:{1:D2}:{2:D2}", timeSpan.Hours, timeSpan.Minutes, timeSpan.Seconds);
-          this.mMaxLenText.Text = str3;
+          this.mMaxLenText.Text = string.Format("{0:D2}:{1:D2}:{2:D2}", timeSpan.Hours, timeSpan.Minutes, timeSpan.Seconds);
           });
         }
         if (PlayerActivity.mTopLayout.Visibility == ViewStates.Visible && this.appearTime > 0.0 && Tool.GetTimeNow() - this.appearTime > 4.0)
