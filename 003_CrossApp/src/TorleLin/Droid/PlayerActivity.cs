@@ -25,7 +25,7 @@ using View = Android.Views.View;
 namespace TorleLin.Droid
 {
   [Activity(Label = "Player!", Theme = "@android:style/Theme.Holo.NoActionBar.Fullscreen", ConfigurationChanges = ConfigChanges.KeyboardHidden | ConfigChanges.Orientation | ConfigChanges.ScreenSize | ConfigChanges.SmallestScreenSize, ScreenOrientation = ScreenOrientation.Landscape)]
-  public class PlayerActivity : Activity, MediaPlayer.IOnBufferingUpdateListener, IJavaObject, IDisposable, MediaPlayer.IOnInfoListener, SeekBar.IOnSeekBarChangeListener, MediaPlayer.IOnCompletionListener, MediaPlayer.IOnVideoSizeChangedListener, MediaPlayer.IOnErrorListener, MediaPlayer.IOnPreparedListener, MediaPlayer.IOnSeekCompleteListener
+  public class PlayerActivity : Activity, MediaPlayer.IOnBufferingUpdateListener, MediaPlayer.IOnInfoListener, SeekBar.IOnSeekBarChangeListener, MediaPlayer.IOnCompletionListener, MediaPlayer.IOnVideoSizeChangedListener, MediaPlayer.IOnErrorListener, MediaPlayer.IOnPreparedListener, MediaPlayer.IOnSeekCompleteListener
   {
     private VideoView mmVideoView;
     private static View mVolumeBrightnessLayout;
