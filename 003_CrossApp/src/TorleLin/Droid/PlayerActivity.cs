@@ -42,7 +42,7 @@ namespace TorleLin.Droid
     private static ImageButton playBtn;
     private static ImageButton backBtn;
     private static ImageButton lockBtn;
-    private static ImageButton glockBtn;
+    private static ImageButton unlockBtn;
     private static ImageButton sizeBtn;
     private static SeekBar bar;
     private long mDuration;
@@ -92,10 +92,10 @@ namespace TorleLin.Droid
       PlayerActivity.backBtn = (ImageButton) this.FindViewById(Resource.Id.back);
       PlayerActivity.sizeBtn = (ImageButton) this.FindViewById(Resource.Id.size);
       PlayerActivity.lockBtn = (ImageButton) this.FindViewById(Resource.Id.@lock);
-      PlayerActivity.glockBtn = (ImageButton) this.FindViewById(Resource.Id.unlock);
-      PlayerActivity.glockBtn.Visibility = ViewStates.Gone;
+      PlayerActivity.unlockBtn = (ImageButton) this.FindViewById(Resource.Id.unlock);
+      PlayerActivity.unlockBtn.Visibility = ViewStates.Gone;
       this.startTime = Tool.GetTimeNow();
-      PlayerActivity.glockBtn.BringToFront();
+      PlayerActivity.unlockBtn.BringToFront();
       PlayerActivity.mNextLayout.BringToFront();
       PlayerActivity.mTopLayout.BringToFront();
       PlayerActivity.mVolumeBrightnessLayout.BringToFront();
@@ -122,7 +122,7 @@ namespace TorleLin.Droid
       PlayerActivity.mNextLayout.Visibility = ViewStates.Gone;
       PlayerActivity.mTopLayout.Visibility = ViewStates.Gone;
       PlayerActivity.mVolumeBrightnessLayout.Visibility = ViewStates.Gone;
-      PlayerActivity.glockBtn.Visibility = ViewStates.Visible;
+      PlayerActivity.unlockBtn.Visibility = ViewStates.Visible;
       });
       };
       PlayerActivity.sizeBtn.Click += (o, e) =>
@@ -132,14 +132,14 @@ namespace TorleLin.Droid
       this.layoutType = 0;
       this.mmVideoView.SetVideoLayout(this.layoutType, 0.0f);
       };
-      PlayerActivity.glockBtn.Click += (o, e) =>
+      PlayerActivity.unlockBtn.Click += (o, e) =>
       {
       this.isLock = false;
       Device.BeginInvokeOnMainThread(() =>
       {
       PlayerActivity.mNextLayout.Visibility = ViewStates.Visible;
       PlayerActivity.mTopLayout.Visibility = ViewStates.Visible;
-      PlayerActivity.glockBtn.Visibility = ViewStates.Gone;
+      PlayerActivity.unlockBtn.Visibility = ViewStates.Gone;
       });
       };
       this.mmVideoView.Holder.SetFormat(Format.Rgbx8888);
