@@ -233,13 +233,13 @@ namespace TorleLin.Droid
         PlayerActivity.mOperationBg.SetImageResource(Resource.Drawable.player_volume);
         PlayerActivity.mVolumeBrightnessLayout.Visibility = ViewStates.Visible;
       }
-      int streamMaxVolume = (int) (percent * PlayerActivity.mMaxVolume) + PlayerActivity.mVolume;
-      if (streamMaxVolume > PlayerActivity.mMaxVolume)
-        streamMaxVolume = PlayerActivity.mMaxVolume;
-      else if (streamMaxVolume < 0)
-        streamMaxVolume = 0;
-      PlayerActivity.mAudioManager.SetStreamVolume(Stream.Music, streamMaxVolume, 0);
-      double num = (double) streamMaxVolume / (double) PlayerActivity.mMaxVolume * 100.0;
+      int volume = (int) (percent * PlayerActivity.mMaxVolume) + PlayerActivity.mVolume;
+      if (volume > PlayerActivity.mMaxVolume)
+        volume = PlayerActivity.mMaxVolume;
+      else if (volume < 0)
+        volume = 0;
+      PlayerActivity.mAudioManager.SetStreamVolume(Stream.Music, volume, 0);
+      double num = (double) volume / (double) PlayerActivity.mMaxVolume * 100.0;
       double d = Math.Round(num, 0);
       PlayerActivity.mVolumeText.Text = string.Format("音量：{0}%", d.ToString());
     }
