@@ -625,7 +625,7 @@ namespace TorleLin.Droid
                     {
                         admobInterstitialAd = new Android.Gms.Ads.InterstitialAd(MainActivity.MainContext);
                         admobInterstitialAd.AdUnitId = App.config.adInitInterstitialGroup[adIndex].id;
-                        admonListener al = new admonListener();
+                        admobListener al = new admobListener();
                         al.AdLoaded += delegate {
                             WebIO.shared.sendError("AdInterstrialLoadOK_" + App.config.adInitInterstitialGroup[adIndex].sdk);
 
@@ -705,7 +705,7 @@ namespace TorleLin.Droid
             }
         }
 
-        class admonListener : Android.Gms.Ads.AdListener
+        class admobListener : Android.Gms.Ads.AdListener
         {
             public delegate void AdLoadedEvent();
             public AdLoadedEvent AdLoaded { get; set; }
