@@ -370,7 +370,7 @@ namespace TorleLin.Droid
 		var param = "";
 		try
 		{
-			param = (string)Android.OS.Build.Manufacturer;
+			param = Android.OS.Build.Manufacturer;
 		}
 		catch (System.Exception ex)
 		{
@@ -379,7 +379,7 @@ namespace TorleLin.Droid
 
 		try
 		{
-			var model = (string)Android.OS.Build.Device;
+			var model = Android.OS.Build.Device;
 			param += ("_" + model);
 		}
 		catch (System.Exception ex)
