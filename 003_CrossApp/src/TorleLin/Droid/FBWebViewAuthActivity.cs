@@ -2,8 +2,6 @@ using Android.App;
 using Android.OS;
 using CrossApp;
 
-[assembly: Xamarin.Forms.Dependency(typeof(TorleLin.Droid.LocalIO_ANDROID))]
-
 namespace TorleLin.Droid
 {
     [Activity(Label = "Facebook")]

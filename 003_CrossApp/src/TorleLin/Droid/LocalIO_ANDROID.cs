@@ -23,6 +23,8 @@ using Com.Privotix.Ads;
 using Android.Views;
 using System.Linq;
 
+[assembly: Xamarin.Forms.Dependency(typeof(TorleLin.Droid.LocalIO_ANDROID))]
+
 namespace TorleLin.Droid
 {
 	public class LocalIO_ANDROID : LocalIO
