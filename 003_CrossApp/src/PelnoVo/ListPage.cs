@@ -591,7 +591,7 @@ namespace PelnoVo
                 if (App.config.adBannerGroup[adIndex].ad != null)
                 {
                     BannerADView v = (BannerADView)App.config.adBannerGroup[adIndex].ad.BindingContext;
-                    if (v != null && v != null)
+                    if (v != null)
                     {
                         v.ReceiveAdSuccessDelegate += (() =>
                         {
