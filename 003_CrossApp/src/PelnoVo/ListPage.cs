@@ -287,7 +287,7 @@ namespace PelnoVo
                                 _albums.Sort(
                                    delegate (Drama x, Drama y)
                                    {
-                                       return -x.clickTotalCnt.CompareTo(y.clickTotalCnt); ;
+                                       return -x.clickTotalCnt.CompareTo(y.clickTotalCnt);
                                    }
                                 );
                             }
@@ -304,7 +304,7 @@ namespace PelnoVo
                                 _albums.Sort(
                                    delegate (Drama x, Drama y)
                                    {
-                                       return -x.updateTime.CompareTo(y.updateTime); ;
+                                       return -x.updateTime.CompareTo(y.updateTime);
                                    }
                                 );
                             }
@@ -328,7 +328,7 @@ namespace PelnoVo
                                     _albums.Sort(
                                        delegate (Drama x, Drama y)
                                        {
-                                           return -x.clickTotalCnt.CompareTo(y.clickTotalCnt); ;
+                                           return -x.clickTotalCnt.CompareTo(y.clickTotalCnt);
                                        }
                                     );
                                 }
@@ -360,7 +360,7 @@ namespace PelnoVo
 								sss.Sort(
 								   delegate (Drama x, Drama y)
 								   {
-									   return -x.clickTotalCnt.CompareTo(y.clickTotalCnt); ;
+									   return -x.clickTotalCnt.CompareTo(y.clickTotalCnt);
 								   }
 								);
 							}
@@ -387,7 +387,7 @@ namespace PelnoVo
                                 sss.Sort(
                                    delegate (Drama x, Drama y)
                                    {
-                                       return -x.clickTotalCnt.CompareTo(y.clickTotalCnt); ;
+                                       return -x.clickTotalCnt.CompareTo(y.clickTotalCnt);
                                    }
                                 );
                             }
@@ -414,7 +414,7 @@ namespace PelnoVo
                                 sss.Sort(
                                    delegate (Drama x, Drama y)
                                    {
-                                       return -x.clickTotalCnt.CompareTo(y.clickTotalCnt); ;
+                                       return -x.clickTotalCnt.CompareTo(y.clickTotalCnt);
                                    }
                                 );
                             }
@@ -458,7 +458,7 @@ namespace PelnoVo
                                 sss.Sort(
                                    delegate (Drama x, Drama y)
                                    {
-                                       return -x.clickTotalCnt.CompareTo(y.clickTotalCnt); ;
+                                       return -x.clickTotalCnt.CompareTo(y.clickTotalCnt);
                                    }
                                 );
                             }
@@ -487,7 +487,7 @@ namespace PelnoVo
                                 sss.Sort(
                                    delegate (Drama x, Drama y)
                                    {
-                                       return -x.clickTotalCnt.CompareTo(y.clickTotalCnt); ;
+                                       return -x.clickTotalCnt.CompareTo(y.clickTotalCnt);
                                    }
                                 );
                             }
