@@ -676,7 +676,7 @@ namespace PelnoVo
             this.BorderColor = Color.FromHex("00b7ee");
             this.BorderWidth = 1;
             this.BackgroundColor = Color.FromRgb(235,235,235);
-            this.WidthRequest = (App.PageWidth-4) * 0.2 - 0;
+            this.WidthRequest = (App.PageWidth-4) * 0.2;
             this.HeightRequest = 50;
 
             this.Font = Font.SystemFontOfSize(13);
