@@ -346,18 +346,18 @@ namespace PelnoVo
                         }
 						else if (index == "type")
 						{
-							List<Drama> sss = new List<Drama>();
+							List<Drama> filtered = new List<Drama>();
 							rankLabel.Text = "<" + args + ">排序";
 							for (var i = 0; i < App.albums.Count; i++)
 							{
 								if (App.albums[i].tags.IndexOf(args) >= 0)
 								{
-									sss.Add(App.albums[i]);
+									filtered.Add(App.albums[i]);
 								}
 							}
 							try
 							{
-								sss.Sort(
+								filtered.Sort(
 								   delegate (Drama x, Drama y)
 								   {
 									   return -x.clickTotalCnt.CompareTo(y.clickTotalCnt);
@@ -368,23 +368,23 @@ namespace PelnoVo
 							{
 								Console.WriteLine("[SORTERROR]" + e.Message);
 							}
-							_albums = sss;
+							_albums = filtered;
 						}
 						else if (index == "endHot")
                         {
-                            List<Drama> sss = new List<Drama>();
+                            List<Drama> filtered = new List<Drama>();
                             rankLabel.Text = "依經典完載排序";
                             for (var i = 0; i < App.albums.Count; i++)
                             {
 
                                 if (App.albums[i].tags.IndexOf("全") >= 0)
                                 {
-                                    sss.Add(App.albums[i]);
+                                    filtered.Add(App.albums[i]);
                                 }
                             }
                             try
                             {
-                                sss.Sort(
+                                filtered.Sort(
                                    delegate (Drama x, Drama y)
                                    {
                                        return -x.clickTotalCnt.CompareTo(y.clickTotalCnt);
@@ -395,23 +395,23 @@ namespace PelnoVo
                             {
                                 Console.WriteLine("[SORTERROR]" + e.Message);
                             }
-                            _albums = sss;
+                            _albums = filtered;
                         }
                         else if (index == "ova")
                         {
-                            List<Drama> sss = new List<Drama>();
+                            List<Drama> filtered = new List<Drama>();
                             rankLabel.Text = "依劇場版排序";
                             for (var i = 0; i < App.albums.Count; i++)
                             {
 
                                 if (App.albums[i].tags.IndexOf("ova") >= 0 || App.albums[i].tags.IndexOf("劇場") >= 0)
                                 {
-                                    sss.Add(App.albums[i]);
+                                    filtered.Add(App.albums[i]);
                                 }
                             }
                             try
                             {
-                                sss.Sort(
+                                filtered.Sort(
                                    delegate (Drama x, Drama y)
                                    {
                                        return -x.clickTotalCnt.CompareTo(y.clickTotalCnt);
@@ -422,7 +422,7 @@ namespace PelnoVo
                             {
                                 Console.WriteLine("[SORTERROR]" + e.Message);
                             }
-                            _albums = sss;
+                            _albums = filtered;
                         }
                         else if (index == "KR" || index == "TW" || index == "JP" || index == "CN")
                         {
@@ -443,19 +443,19 @@ namespace PelnoVo
                             {
                                 txtKey = "陸";
                             }
-                            List<Drama> sss = new List<Drama>();
+                            List<Drama> filtered = new List<Drama>();
                             rankLabel.Text = "依地區版排序";
                             for (var i = 0; i < App.albums.Count; i++)
                             {
 
                                 if (App.albums[i].titleEx.IndexOf(txtKey) >= 0)
                                 {
-                                    sss.Add(App.albums[i]);
+                                    filtered.Add(App.albums[i]);
                                 }
                             }
                             try
                             {
-                                sss.Sort(
+                                filtered.Sort(
                                    delegate (Drama x, Drama y)
                                    {
                                        return -x.clickTotalCnt.CompareTo(y.clickTotalCnt);
@@ -466,25 +466,25 @@ namespace PelnoVo
                             {
                                 Console.WriteLine("[SORTERROR]" + e.Message);
                             }
-                            _albums = sss;
+                            _albums = filtered;
                         }
 
                         if (args == "綜" || args == "劇")
                         {
-                            List<Drama> sss = new List<Drama>();
+                            List<Drama> filtered = new List<Drama>();
 
                             for (var i = 0; i < _albums.Count; i++)
                             {
 
                                 if (_albums[i].titleEx.IndexOf(args) >= 0)
                                 {
-                                    sss.Add(_albums[i]);
+                                    filtered.Add(_albums[i]);
                                 }
                             }
 
                             try
                             {
-                                sss.Sort(
+                                filtered.Sort(
                                    delegate (Drama x, Drama y)
                                    {
                                        return -x.clickTotalCnt.CompareTo(y.clickTotalCnt);
@@ -496,7 +496,7 @@ namespace PelnoVo
                                 Console.WriteLine("[SORTERROR]" + e.Message);
                             }
 
-                            _albums = sss;
+                            _albums = filtered;
                         }
 
                         var data = new ObservableCollection<ListRow>();
